@@ -1,0 +1,8 @@
+namespace Dalrotro.Sync
+{
+    public class UserPreferenceModel
+    {
+        public string Username { get; set; }
+        public string Password { get; set; }
+    }
+}
