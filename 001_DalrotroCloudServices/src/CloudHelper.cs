@@ -25,7 +25,7 @@ namespace Dalrotro.CloudServices
 
         public enum AzureContainer
         {
-            CustomerLogos, UserImages, DocumentUploads, Temp, Attachments, UserProfile, Invoices
+            CustomerLogos, UserImages, DocumentUploads, Temp, Attachments, UserProfile, Invoices, Sync
         }
 
         /// <summary>
@@ -73,9 +73,8 @@ namespace Dalrotro.CloudServices
             }
             FileInfo fileInfo = new FileInfo(filePath);
             FileAttributes attributes = fileInfo.Attributes;
-            // Only a file whose attributes are exactly Archive gets through; any combination, such
-            // as Archive with ReadOnly, returns with nothing uploaded.
-            if (attributes == (FileAttributes)(-1) || attributes == FileAttributes.Temporary || attributes == FileAttributes.Hidden || attributes != FileAttributes.Archive)
+            // Temporary and hidden files are skipped.
+            if (attributes == (FileAttributes)(-1) || attributes.HasFlag(FileAttributes.Temporary) || attributes.HasFlag(FileAttributes.Hidden))
             {
                 return;
             }
@@ -108,7 +107,7 @@ namespace Dalrotro.CloudServices
             }
             FileInfo fileInfo = new FileInfo(filePath);
             FileAttributes attributes = fileInfo.Attributes;
-            if (attributes == (FileAttributes)(-1) || attributes == FileAttributes.Temporary || attributes == FileAttributes.Hidden || attributes != FileAttributes.Archive)
+            if (attributes == (FileAttributes)(-1) || attributes.HasFlag(FileAttributes.Temporary) || attributes.HasFlag(FileAttributes.Hidden))
             {
                 return;
             }
@@ -149,10 +148,11 @@ namespace Dalrotro.CloudServices
                 case AzureContainer.Attachments:
                 case AzureContainer.UserProfile:
                 case AzureContainer.Invoices:
+                case AzureContainer.Sync:
                     AzureBlob.UploadFromStream(stream);
                     break;
             }
-            // The thumbnail is built from the same stream after the upload has read it.
+            // The thumbnail is built from the same stream, rewound after the upload has read it.
             if (azureContainer == AzureContainer.UserImages)
                 UploadResizedProfilePic(stream, fileName);
         }
@@ -176,6 +176,7 @@ namespace Dalrotro.CloudServices
                 case AzureContainer.Attachments:
                 case AzureContainer.UserProfile:
                 case AzureContainer.Invoices:
+                case AzureContainer.Sync:
                     await AzureBlob.UploadFromStreamAsync(stream);
                     break;
             }
@@ -193,6 +194,7 @@ namespace Dalrotro.CloudServices
             var container = GetCloudBlobContainer("userimages");
             string resizedBlobName = Path.GetFileNameWithoutExtension(fileName) + "_44x44" + Path.GetExtension(fileName);
             var resizedAzureblob = container.GetBlockBlobReference(resizedBlobName);
+            stream.Seek(0, SeekOrigin.Begin);
             Stream resizedImageStream = GetResigedImageStream(stream, ImageDimension._44X44);
             resizedImageStream.Seek(0, SeekOrigin.Begin);
             resizedAzureblob.UploadFromStream(resizedImageStream);
@@ -366,6 +368,9 @@ namespace Dalrotro.CloudServices
                 case AzureContainer.Invoices:
                     containerName = "invoices";
                     break;
+                case AzureContainer.Sync:
+                    containerName = "sync";
+                    break;
                 default:
                     break;
             }
@@ -374,14 +379,14 @@ namespace Dalrotro.CloudServices
         }
 
         /// <summary>
-        /// Always issues an ad hoc link for the documents container.
+        /// Issues a link for the documents container: ad hoc, or by the stored policy named.
         /// </summary>
         public string GetSharedUrl(string blobName, string policyName = null)
         {
             string containerName = GetContainerName(AzureContainer.DocumentUploads);
             var bc = GetCloudStorageAccount().CreateCloudBlobClient();
             CloudBlobContainer container = bc.GetContainerReference(containerName);
-            return GetBlobSasUri(container, blobName);
+            return GetBlobSasUri(container, blobName, policyName);
         }
 
         public string GetBlobSasUri(CloudBlobContainer container, string blobName, string policyName = null)

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace Dalrotro.Sync
 {
     /// <summary>
-    /// Fetches matter documents from the Documents blob container and writes them to local folders
+    /// Fetches matter documents from the DocumentUploads blob container and writes them to local folders
     /// through SyncUtils; blobs that do not exist are skipped silently.
     /// </summary>
     public class DocumentDownloadManager
@@ -36,17 +36,17 @@ namespace Dalrotro.Sync
             {
                 if (!overwrite)
                 {
-                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, doc.DocumentGuid))
+                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid))
                     {
-                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.Documents, doc.DocumentGuid);
+                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid);
                         SyncUtils.SaveDocument(doc.MatterCode, doc.FullPath, bytes);
                     }
                 }
                 else
                 {
-                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, doc.DocumentGuid))
+                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid))
                     {
-                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.Documents, doc.DocumentGuid);
+                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid);
                         SyncUtils.SaveDocument(doc.MatterCode, doc.FullPath, bytes);
                     }
 
@@ -61,9 +61,9 @@ namespace Dalrotro.Sync
         public async Task DownloadDocumentAsync(string matterCode, long documentId)
         {
             var document = _webRequestHelper.GetDocument(documentId);
-            if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, document.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, document.FullPath))
+            if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, document.FullPath))
             {
-                var taskGetDocByteArray = _cloudHelper.GetByteArrayAsync(CloudHelper.AzureContainer.Documents, document.DocumentGuid);
+                var taskGetDocByteArray = _cloudHelper.GetByteArrayAsync(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid);
                 await taskGetDocByteArray;
                 // This continuation is not awaited, so the returned task can complete before the
                 // file is saved, and an exception from SaveDocument does not reach the caller.
@@ -89,9 +89,9 @@ namespace Dalrotro.Sync
                 return;
 
             // Existing local files are left untouched; this method never overwrites.
-            if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, document.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, document.FullPath))
+            if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, document.FullPath))
             {
-                var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.Documents, document.DocumentGuid);
+                var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid);
                 SyncUtils.SaveDocument(document.MatterCode, document.FullPath, bytes);
             }
         }
@@ -109,17 +109,17 @@ namespace Dalrotro.Sync
             {
                 if (!overwrite)
                 {
-                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, doc.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, doc.FullPath))
+                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, doc.FullPath))
                     {
-                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.Documents, doc.DocumentGuid);
+                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid);
                         SyncUtils.SaveDocument(doc.MatterCode, doc.FullPath, bytes);
                     }
                 }
                 else
                 {
-                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.Documents, doc.DocumentGuid))
+                    if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid))
                     {
-                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.Documents, doc.DocumentGuid);
+                        var bytes = _cloudHelper.GetByteArray(CloudHelper.AzureContainer.DocumentUploads, doc.DocumentGuid);
                         SyncUtils.SaveDocument(doc.MatterCode, doc.FullPath, bytes);
                     }
                 }

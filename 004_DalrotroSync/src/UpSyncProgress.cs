@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Dalrotro.Remote.Data;
+
+namespace Dalrotro.Sync
+{
+    public partial class UpSyncProgress : Form
+    {
+        public UpSyncProgress(List<string> matters)
+        {
+            InitializeComponent();
+        }
+
+    }
+}
