@@ -152,7 +152,7 @@ namespace Dalrotro.CloudServices
                     AzureBlob.UploadFromStream(stream);
                     break;
             }
-            // The thumbnail is built from the same stream, rewound after the upload has read it.
+            // The thumbnail is built from the same stream after the upload has read it.
             if (azureContainer == AzureContainer.UserImages)
                 UploadResizedProfilePic(stream, fileName);
         }
@@ -194,7 +194,6 @@ namespace Dalrotro.CloudServices
             var container = GetCloudBlobContainer("userimages");
             string resizedBlobName = Path.GetFileNameWithoutExtension(fileName) + "_44x44" + Path.GetExtension(fileName);
             var resizedAzureblob = container.GetBlockBlobReference(resizedBlobName);
-            stream.Seek(0, SeekOrigin.Begin);
             Stream resizedImageStream = GetResigedImageStream(stream, ImageDimension._44X44);
             resizedImageStream.Seek(0, SeekOrigin.Begin);
             resizedAzureblob.UploadFromStream(resizedImageStream);
