@@ -537,6 +537,7 @@ namespace Dalrotro.Plugins.WebService
             stream.Close();
             StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream());
             string content = reader.ReadToEnd();
+            reader.Close();
             var serializer = new JavaScriptSerializer();
             return (serializer.Deserialize<T>(content));
         }
@@ -567,6 +568,7 @@ namespace Dalrotro.Plugins.WebService
             stream.Close();
             var reader = new StreamReader(http.GetResponse().GetResponseStream());
             string content = reader.ReadToEnd();
+            reader.Close();
             var serializer = new JavaScriptSerializer();
             return (serializer.Deserialize<T>(content));
         }

@@ -351,9 +351,9 @@ namespace Dalrotro.Sync
         private void OnDeleted(object sender, FileSystemEventArgs e)
         {
             String fullPath = e.FullPath;
-            // The path is already gone by the time the delete event fires, so this classification
-            // depends on what GetPathAttribute can tell without the item on disk.
-            DirectoryOrDocument pathAttribute = SyncUtils.GetPathAttribute(fullPath);
+            // The path is already gone by the time the delete event fires, so a path without an
+            // extension is taken for a folder.
+            DirectoryOrDocument pathAttribute = Path.GetExtension(fullPath) == "" ? DirectoryOrDocument.Directory : SyncUtils.GetPathAttribute(fullPath);
 
             switch (pathAttribute)
             {
