@@ -101,14 +101,18 @@ namespace Dalrotro.Sync
                         QueuedDate = (dataReader["QueuedDate"] != null) ? Convert.ToDateTime(dataReader["QueuedDate"]) : DateTime.Now
                     };
 
-                    // This update goes through a separate connection while the reader is still
-                    // open on this one, so it relies on SQLite allowing a write beside an open
-                    // read.
-                    await ChangeProcessingStatusAsync(document.Id, 2);
                     documents.Add(document);
                 }
 
                 dataReader.Close();
+            }
+
+            // The status is written only after the reader is closed: the update goes through a
+            // separate connection, and SQLite cannot commit it while this read is still open
+            // ("database is locked").
+            foreach (var item in documents)
+            {
+                await ChangeProcessingStatusAsync(item.Id, 2);
             }
             return documents;
         }
@@ -163,6 +167,9 @@ namespace Dalrotro.Sync
 
             string query = "Select Id, ItemType, Name, FullPath, QueuedDate, ActionTypeId, ProcessingStatusId from document_queue ";
 
+            // UploadedOnAnyDate has no dates, so it filters as All.
+            dateFilter = dateFilter == DateFilter.UploadedOnAnyDate ? DateFilter.All : dateFilter;
+
             // For All, the DateModel is empty and its dates are never read, because every date
             // clause below is guarded by dateFilter != All.
             DateModel dateModel = (dateFilter == DateFilter.All) ? new DateModel() : DateFormatter.GetFromAndToDate(dateFilter);
@@ -208,6 +215,8 @@ namespace Dalrotro.Sync
             }
 
             string query = "Select Id, ItemType, Name, FullPath, QueuedDate, ActionTypeId, ProcessingStatusId from document_queue ";
+
+            dateFilter = dateFilter == DateFilter.UploadedOnAnyDate ? DateFilter.All : dateFilter;
 
             DateModel dateModel = (dateFilter == DateFilter.All) ? new DateModel() : DateFormatter.GetFromAndToDate(dateFilter);
 

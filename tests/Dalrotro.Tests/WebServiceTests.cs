@@ -1,4 +1,6 @@
+using System.Linq;
 using Dalrotro.Plugins.WebService;
+using Dalrotro.Remote.Data;
 using Xunit;
 
 namespace Dalrotro.Tests
@@ -14,6 +16,25 @@ namespace Dalrotro.Tests
             Assert.Equal("http://127.0.0.1:5080/ws/LxServices.svc/", AppConfig.ServiceUrl);
             Assert.Equal("http://127.0.0.1:5080/test/LxServices.svc/", TestSettings.Run(() => AppConfig.ServiceUrl, "sandBoxMode", "true"));
             Assert.Equal("https://app.docservice.example/ws/LxServices.svc/", TestSettings.Run(() => AppConfig.ServiceUrl, "prodEndPoint", ""));
+        }
+
+        [Fact]
+        public void GetCallReadsTheMattersTheServiceFinds()
+        {
+            var matters = new WebRequestHelper().SearchMatters(1, 1, "clara");
+
+            Assert.Equal("HM-003 Estate Administration Clara Whitfield", string.Join(" ", matters.Select(m => m.MatterCode + " " + m.MatterTitle + " " + m.ClientName)));
+        }
+
+        [Fact]
+        public void PostCallsSignInOnlyWithTheRightPassword()
+        {
+            var webRequestHelper = new WebRequestHelper();
+
+            Assert.Null(webRequestHelper.IsValidUserSync(new RemoteUserModel { UserName = "anna", Password = "wrong" }));
+            Assert.Null(webRequestHelper.IsValidUserSync(new RemoteUserModel { UserName = "nobody", Password = "anna-pass" }));
+            var user = webRequestHelper.IsValidUserSyncAsync(new RemoteUserModel { UserName = "anna", Password = "anna-pass" }).Result;
+            Assert.Equal(new object[] { 1, "Anna Hale", "/tmp/lxsync/anna", true }, new object[] { user.UserId, user.Name, user.LxDrivePath, user.CanDelete });
         }
     }
 }

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Dalrotro.Sync;
+using Xunit;
+
+namespace Dalrotro.Tests
+{
+    /// <summary>
+    /// The rules the program's jobs rest on: matter folder names, the Office save classification,
+    /// date ranges and the queue's filters.
+    /// </summary>
+    public class SyncRulesTests
+    {
+        [Fact]
+        public void MatterFolderNamesGiveCodeTitleClientAndDocumentCount()
+        {
+            string drivePath = Path.Combine(Path.GetTempPath(), "rules" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(drivePath);
+            SessionManager.DrivePath = drivePath;
+            SyncUtils.CreateMatterDirectory("HM-7", "Lease Renewal", "Acme Corp");
+            string matterPath = SyncUtils.GetMatterDirectoryPath("hm-7");
+            File.WriteAllText(Path.Combine(matterPath, "a.txt"), "a");
+
+            var matter = SyncUtils.GetMatters(drivePath).Single();
+
+            Assert.Equal(Path.Combine(drivePath, "[HM-7]-Lease...-Acme..."), matterPath);
+            Assert.Equal(new[] { "HM-7", "Lease...", "Acme...", "1" }, new[] { matter.MatterCode, matter.MatterTitle, matter.ClientName, matter.DocumentCount.ToString() });
+            Assert.Equal("", SyncUtils.GetMatterCode(Path.Combine(drivePath, "loose folder")));
+            Assert.Empty(SyncUtils.GetMatters(drivePath, "nothing like it"));
+            Assert.Single(SyncUtils.GetMatters(drivePath, "acme"));
+            Directory.Delete(drivePath, true);
+        }
+
+        [Fact]
+        public void OfficeSaveIsAnUploadAndTempRenamesAreIgnored()
+        {
+            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.DocumentUpdatedAndReadyForUpload, SyncUtils.IsMSOfficeDocumentReadyForUpload("Brief.docx", "~WRD0001.tmp"));
+            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~$Brief.docx", "~WRL0002.tmp"));
+            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~WRL0002.tmp", "Brief.docx"));
+            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.DocumentRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("Reply.docx", "Brief.docx"));
+            Assert.True(SyncUtils.IsTempOrArchiveFileBeingRenamed("Brief.pdf", "Brief.txt"));
+            Assert.False(SyncUtils.IsTempOrArchiveFileBeingRenamed("Reply.pdf", "Brief.pdf"));
+        }
+
+        [Fact]
+        public void DateFiltersGiveWholeDayRanges()
+        {
+            DateTime today = DateTime.Now.Date;
+            var thisWeek = DateFormatter.GetFromAndToDate(DateFilter.UploadedThisWeek);
+            var lastMonth = DateFormatter.GetFromAndToDate(DateFilter.UploadedLastOneMonth);
+            var lastThreeMonths = DateFormatter.GetFromAndToDate(DateFilter.UploadedLastThreeMonth);
+
+            Assert.Equal(today.AddDays(-1), DateFormatter.GetFromAndToDate(DateFilter.Yesterday).ToDate);
+            Assert.Equal(DayOfWeek.Sunday, thisWeek.FromDate.Value.DayOfWeek);
+            Assert.Equal(thisWeek.FromDate.Value.AddDays(6), thisWeek.ToDate);
+            Assert.Equal(new DateTime(today.AddMonths(-1).Year, today.AddMonths(-1).Month, 1), lastMonth.FromDate);
+            Assert.Equal(new DateTime(today.Year, today.Month, 1).AddDays(-1), lastMonth.ToDate);
+            Assert.Equal(new DateTime(today.AddMonths(-2).Year, today.AddMonths(-2).Month, 1), lastThreeMonths.FromDate);
+            Assert.Null(DateFormatter.GetFromAndToDate(DateFilter.UploadedOnAnyDate).FromDate);
+            Assert.Equal(new DateTime(2024, 12, 31), DateFormatter.DateToDB("31/12/2024"));
+            Assert.Equal(new DateTime(1, 1, 1), DateFormatter.DateToDB("no date"));
+            Assert.Equal(DateTime.MinValue, DateFormatter.DateToDB(null));
+        }
+
+        [Fact]
+        public void QueueIsFilteredByStatusAndDate()
+        {
+            var queue = new DocumentQueueManagement();
+            queue.CreateSQLiteDatabase();
+            queue.CreateQueueTable();
+            queue.ClearQueue();
+            var helper = new SQLiteHelper();
+            Action<string, DateTime, int> add = (name, date, status) => helper.ExecuteNonQuery(
+                "INSERT INTO document_queue (ItemType, Name, FullPath, QueuedDate, ActionTypeId, ProcessingStatusId) VALUES ('Document', @name, @name, @date, 1, @status)",
+                new List<SQLiteParameter> { new SQLiteParameter("name", name), new SQLiteParameter("date", date), new SQLiteParameter("status", status) });
+            add("today-pending", DateTime.Now, 1);
+            add("today-read", DateTime.Now, 2);
+            add("old-pending", DateTime.Now.AddDays(-40), 1);
+
+            Func<ProcessingStatus, DateFilter, string> names = (status, filter) => string.Join(",", queue.GetQueuedDocuments(status, filter).Select(d => d.Name).OrderBy(n => n));
+
+            Assert.Equal("old-pending,today-pending", names(ProcessingStatus.Pending, DateFilter.All));
+            Assert.Equal("today-pending,today-read", names(ProcessingStatus.All, DateFilter.Today));
+            Assert.Equal("today-pending", names(ProcessingStatus.Pending, DateFilter.UploadedThisMonth));
+            Assert.Equal("", names(ProcessingStatus.All, DateFilter.None));
+            queue.ClearQueue();
+            Assert.Equal("", names(ProcessingStatus.All, DateFilter.All));
+        }
+    }
+}
