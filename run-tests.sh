@@ -7,4 +7,9 @@ dotnet build Dalrotro.slnx -v q
 pids=$(stubs/start-stubs.sh)
 trap 'if [ -n "$pids" ]; then kill $pids 2>/dev/null || true; fi' EXIT
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x800x24" dotnet test Dalrotro.slnx --no-build
+log=$(mktemp)
+status=0
+xvfb-run -a -s "-screen 0 1280x800x24" dotnet test Dalrotro.slnx --no-build | tee "$log" || status=$?
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$log" | tail -n 1
+rm -f "$log"
+exit $status

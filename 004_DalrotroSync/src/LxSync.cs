@@ -124,9 +124,10 @@ namespace Dalrotro.Sync
             // short gap have no handler.
             _watcher.EnableRaisingEvents = true;
             _watcher.IncludeSubdirectories = true;
-            // Size, LastWrite and LastAccess all raise Changed, so one edit can trigger several
-            // uploads through OnChanged.
-            _watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
+            // Size and LastWrite both raise Changed, so one edit can trigger several uploads through
+            // OnChanged. LastAccess is not watched: the upload reads the file, which would raise
+            // Changed again and upload it without end.
+            _watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size | NotifyFilters.LastWrite;
             _watcher.Filter = "*.*";
 
             _watcher.Changed += new FileSystemEventHandler(OnChanged);
@@ -219,7 +220,7 @@ namespace Dalrotro.Sync
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            Process.Start(SessionManager.DrivePath);
+            SyncUtils.OpenFolder(SessionManager.DrivePath);
         }
 
         /// <summary>

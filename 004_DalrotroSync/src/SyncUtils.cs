@@ -568,7 +568,23 @@ namespace Dalrotro.Sync
 
         internal static void BrowseMatterDirectory(string matterCode)
         {
-            System.Diagnostics.Process.Start(GetMatterDirectoryPath(matterCode));
+            OpenFolder(GetMatterDirectoryPath(matterCode));
+        }
+
+        /// <summary>
+        /// Opens the folder in the file manager. Mono's shell execute finds no program for a
+        /// folder, so there the desktop's opener, xdg-open, is started with it.
+        /// </summary>
+        internal static void OpenFolder(string folderPath)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + folderPath + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(folderPath);
+            }
         }
 
         internal static void SetPreferences(string username, string password)

@@ -41,10 +41,13 @@ namespace Dalrotro.Tests
         }
 
         /// <summary>
-        /// Stops the watcher first, so that no event reaches a closed window, then closes it.
+        /// Stops the watcher first, so that no event reaches a closed window, then closes it. The
+        /// hub connection outlives the window, so its delegate is cleared first: a later hub
+        /// message must not start the watcher of a closed window again.
         /// </summary>
         public static void Close(LxSync lxSync)
         {
+            Ui.Field<HubConnectionHelper>(lxSync, "_hubConnection").ManageSyncWatcherStatusDelegate = null;
             lxSync.StopWatcher();
             lxSync.Close();
             Ui.PumpUntil(() => lxSync.IsDisposed, 2000);
