@@ -85,7 +85,13 @@ namespace Dalrotro.Tests
             Assert.Equal("old-pending,today-pending", names(ProcessingStatus.Pending, DateFilter.All));
             Assert.Equal("today-pending,today-read", names(ProcessingStatus.All, DateFilter.Today));
             Assert.Equal("today-pending", names(ProcessingStatus.Pending, DateFilter.UploadedThisMonth));
+            Assert.Equal("old-pending,today-pending", names(ProcessingStatus.Pending, DateFilter.UploadedOnAnyDate));
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.None));
+
+            // Reading the pending rows through the async query marks them read.
+            Assert.Equal(2, queue.GetQueuedDocumentsAsyn(ProcessingStatus.Pending, DateFilter.All).Result.Count);
+            Assert.Equal("", names(ProcessingStatus.Pending, DateFilter.All));
+            Assert.Equal("old-pending,today-pending,today-read", names(ProcessingStatus.Read, DateFilter.All));
             queue.ClearQueue();
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.All));
         }
