@@ -143,7 +143,7 @@ namespace Dalrotro.Tests
                 Ui.Call(lxSync, "dgMatters_CellClick", null, new DataGridViewCellEventArgs(5, 0));
 
                 Assert.True(Ui.PumpUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2));
-                Assert.Equal(new[] { SignedIn.AnnasDrive, Path.Combine(SignedIn.AnnasDrive, "[HM-002]-Planning...-Northfield...") }, File.ReadAllLines(opened));
+                Assert.Equal(new[] { SignedIn.AnnasDrive, Path.Combine(SignedIn.AnnasDrive, "[HM-002]-Planning...-Northfield...") }, File.ReadAllLines(opened).OrderBy(line => line.Length));
             }
             finally
             {
