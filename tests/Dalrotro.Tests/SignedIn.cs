@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Dalrotro.Sync;
+using Microsoft.AspNet.SignalR.Client;
 using Xunit;
 
 namespace Dalrotro.Tests
@@ -42,12 +43,14 @@ namespace Dalrotro.Tests
 
         /// <summary>
         /// Stops the watcher first, so that no event reaches a closed window, then closes it. The
-        /// hub connection outlives the window, so its delegate is cleared first: a later hub
-        /// message must not start the watcher of a closed window again.
+        /// hub connection would outlive the window: it is stopped, so that no hub message starts
+        /// a closed window's watcher again and its long poll holds no connection to the service.
         /// </summary>
         public static void Close(LxSync lxSync)
         {
-            Ui.Field<HubConnectionHelper>(lxSync, "_hubConnection").ManageSyncWatcherStatusDelegate = null;
+            var hub = Ui.Field<HubConnectionHelper>(lxSync, "_hubConnection");
+            hub.ManageSyncWatcherStatusDelegate = null;
+            Ui.Field<HubConnection>(hub, "_hubConnection")?.Stop();
             lxSync.StopWatcher();
             lxSync.Close();
             Ui.PumpUntil(() => lxSync.IsDisposed, 2000);
