@@ -43,8 +43,12 @@ namespace LxServiceStandIn
                     var invocation = new JavaScriptSerializer().DeserializeObject(Uri.UnescapeDataString(body.Substring(body.IndexOf('=') + 1).Replace('+', ' '))) as Dictionary<string, object>;
                     return "{\"I\":\"" + (invocation != null && invocation.ContainsKey("I") ? invocation["I"] : "0") + "\"}";
                 case "/signalr/abort":
+                    // Ends the connection's waiting poll, so that the client stops at once.
                     BlockingCollection<string> removed;
-                    _connections.TryRemove(token, out removed);
+                    if (_connections.TryRemove(token, out removed))
+                    {
+                        removed.CompleteAdding();
+                    }
                     return "";
                 case "/hub/watcher/stop":
                     return Tell(true) + " client(s) told to stop their watcher";
