@@ -69,137 +69,149 @@ namespace Dalrotro.Tests
         [Fact]
         public void UpdateComparesTheCountsAndDownloadsTheMattersDocuments()
         {
-            var lxSync = SignedIn.As("ben", "ben-pass");
-            try
+            Ui.Run(() =>
             {
-                string folder = WatcherTests.MatterFolder(lxSync, "HM-002", "Planning Appeal", "Northfield Parish Council");
-                string name = UploadedByBen("HM-002", "Minutes");
-                int row = MatterRow(lxSync, "HM-002").Index;
-                int onServer = new WebRequestHelper().GetDocuments(1, "HM-002").Count;
-                string counts = null, message = null;
-                var dialog = OnDialog("DownloadConfirmation", form =>
+                var lxSync = SignedIn.As("ben", "ben-pass");
+                try
                 {
-                    counts = Ui.Field<Label>(form, "lblServerCount").Text + ", " + Ui.Field<Label>(form, "lblLocalCount").Text;
-                    Ui.Field<Button>(form, "btnDownload").PerformClick();
-                    message = Ui.Field<Label>(form, "lblMessage").Text;
-                });
+                    string folder = WatcherTests.MatterFolder(lxSync, "HM-002", "Planning Appeal", "Northfield Parish Council");
+                    string name = UploadedByBen("HM-002", "Minutes");
+                    int row = MatterRow(lxSync, "HM-002").Index;
+                    int onServer = new WebRequestHelper().GetDocuments(1, "HM-002").Count;
+                    string counts = null, message = null;
+                    var dialog = OnDialog("DownloadConfirmation", form =>
+                    {
+                        counts = Ui.Field<Label>(form, "lblServerCount").Text + ", " + Ui.Field<Label>(form, "lblLocalCount").Text;
+                        Ui.Field<Button>(form, "btnDownload").PerformClick();
+                        message = Ui.Field<Label>(form, "lblMessage").Text;
+                    });
 
-                Ui.Call(lxSync, "dgMatters_CellClick", null, new DataGridViewCellEventArgs(6, row));
+                    Ui.Call(lxSync, "dgMatters_CellClick", null, new DataGridViewCellEventArgs(6, row));
 
-                dialog();
-                Assert.Equal("Documents on the server: " + onServer + ", Documents on this computer: 0", counts);
-                Assert.Equal("Download completed.", message);
-                Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(folder, "Minutes", name)));
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    dialog();
+                    Assert.Equal("Documents on the server: " + onServer + ", Documents on this computer: 0", counts);
+                    Assert.Equal("Download completed.", message);
+                    Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(folder, "Minutes", name)));
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
 
         [Fact]
         public void DownloadDocsSearchesAndMakesTheCheckedMatterWithItsDocuments()
         {
-            var lxSync = SignedIn.As("ben", "ben-pass");
-            try
+            Ui.Run(() =>
             {
-                WatcherTests.MatterFolder(lxSync, "HM-002", null, null);
-                string name = UploadedByBen("HM-002", "");
-                var messages = new List<string>();
-                var dialog = OnDialog("DownloadDocs", form =>
+                var lxSync = SignedIn.As("ben", "ben-pass");
+                try
                 {
-                    var search = Ui.Field<Button>(form, "btnSearch");
-                    var download = Ui.Field<Button>(form, "btnDownload");
-                    search.PerformClick();
-                    messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
-                    Ui.Field<TextBox>(form, "txtSearch").Text = "planning";
-                    search.PerformClick();
-                    download.PerformClick();
-                    messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
-                    Ui.Field<DataGridView>(form, "dgMatters").Rows[0].Cells[0].Value = true;
-                    download.PerformClick();
-                    messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
-                });
+                    WatcherTests.MatterFolder(lxSync, "HM-002", null, null);
+                    string name = UploadedByBen("HM-002", "");
+                    var messages = new List<string>();
+                    var dialog = OnDialog("DownloadDocs", form =>
+                    {
+                        var search = Ui.Field<Button>(form, "btnSearch");
+                        var download = Ui.Field<Button>(form, "btnDownload");
+                        search.PerformClick();
+                        messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
+                        Ui.Field<TextBox>(form, "txtSearch").Text = "planning";
+                        search.PerformClick();
+                        download.PerformClick();
+                        messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
+                        Ui.Field<DataGridView>(form, "dgMatters").Rows[0].Cells[0].Value = true;
+                        download.PerformClick();
+                        messages.Add(Ui.Field<Label>(form, "lblMessage").Text);
+                    });
 
-                Ui.Field<Button>(lxSync, "btnDownload").PerformClick();
+                    Ui.Field<Button>(lxSync, "btnDownload").PerformClick();
 
-                dialog();
-                Assert.Equal(new[] { MessageManager._ENTER_TEXT, MessageManager._PLEASE_SELECT_MATTER, "1 matter(s) downloaded." }, messages);
-                Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(SessionManager.DrivePath, "[HM-002]-Planning...-Northfield...", name)));
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    dialog();
+                    Assert.Equal(new[] { MessageManager._ENTER_TEXT, MessageManager._PLEASE_SELECT_MATTER, "1 matter(s) downloaded." }, messages);
+                    Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(SessionManager.DrivePath, "[HM-002]-Planning...-Northfield...", name)));
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
 
         [Fact]
         public void UpSyncUploadsTheDocumentTheServiceDoesNotHold()
         {
-            var lxSync = SignedIn.As("ben", "ben-pass");
-            try
+            Ui.Run(() =>
             {
-                string name = "Offline " + Guid.NewGuid().ToString("N") + ".txt";
-                string path = Path.Combine(WatcherTests.MatterFolder(lxSync, "HM-003", "Estate Administration", "Clara Whitfield"), name);
-                lxSync.StopWatcher();
-                File.WriteAllText(path, "written while sync was off");
-                lxSync.StartWatcher();
-                Func<bool> synced = () => Task.Run(() => new WebRequestHelper().WasTheDocumentAlreadySynced(SyncUtils.GetDocumentModel(path))).Result;
-                Assert.False(synced());
-                MatterRow(lxSync, "HM-003").Cells[0].Value = true;
-                Assert.Equal(new[] { "HM-003" }, (List<string>)Ui.Call(lxSync, "GetSelectedMatters"));
-                string status = null;
-                var dialog = OnDialog("UpSyncProgress", form =>
+                var lxSync = SignedIn.As("ben", "ben-pass");
+                try
                 {
-                    var label = Ui.Field<Label>(form, "lblStatus");
-                    Ui.PumpUntil(() => label.Text.StartsWith("Completed"));
-                    status = label.Text;
-                });
+                    string name = "Offline " + Guid.NewGuid().ToString("N") + ".txt";
+                    string path = Path.Combine(WatcherTests.MatterFolder(lxSync, "HM-003", "Estate Administration", "Clara Whitfield"), name);
+                    lxSync.StopWatcher();
+                    File.WriteAllText(path, "written while sync was off");
+                    lxSync.StartWatcher();
+                    Func<bool> synced = () => Task.Run(() => new WebRequestHelper().WasTheDocumentAlreadySynced(SyncUtils.GetDocumentModel(path))).Result;
+                    Assert.False(synced());
+                    MatterRow(lxSync, "HM-003").Cells[0].Value = true;
+                    Assert.Equal(new[] { "HM-003" }, (List<string>)Ui.Call(lxSync, "GetSelectedMatters"));
+                    string status = null;
+                    var dialog = OnDialog("UpSyncProgress", form =>
+                    {
+                        var label = Ui.Field<Label>(form, "lblStatus");
+                        Ui.PumpUntil(() => label.Text.StartsWith("Completed"));
+                        status = label.Text;
+                    });
 
-                Ui.Field<Button>(lxSync, "btnUpSync").PerformClick();
+                    Ui.Field<Button>(lxSync, "btnUpSync").PerformClick();
 
-                dialog();
-                Assert.Equal("Completed. Checked 1 of 1, uploaded 1", status);
-                Assert.True(synced());
-                Assert.Equal("written while sync was off", WatcherTests.SyncedText("HM-003", name));
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    dialog();
+                    Assert.Equal("Completed. Checked 1 of 1, uploaded 1", status);
+                    Assert.True(synced());
+                    Assert.Equal("written while sync was off", WatcherTests.SyncedText("HM-003", name));
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
 
         [Fact]
         public void UnSyncedDocumentsListsOtherUsersWorkAndDownloadsTheCheckedDocument()
         {
-            var lxSync = SignedIn.As("anna", "anna-pass");
-            try
+            Ui.Run(() =>
             {
-                string folder = WatcherTests.MatterFolder(lxSync, "HM-001", "Harbour Lease Review", "Quayside Holdings");
-                string name = UploadedByBen("HM-001", "");
-                List<DocumentTransactionModel> listed = null;
-                string message = null;
-                var dialog = OnDialog("UnSyncedDocuments", form =>
+                var lxSync = SignedIn.As("anna", "anna-pass");
+                try
                 {
-                    var rows = Ui.Field<DataGridView>(form, "dgDocuments").Rows.Cast<DataGridViewRow>();
-                    listed = rows.Select(r => (DocumentTransactionModel)r.DataBoundItem).ToList();
-                    rows.First(r => listed[r.Index].DocumentName == name).Cells[0].Value = true;
-                    Ui.Field<Button>(form, "btnDownload").PerformClick();
-                    message = Ui.Field<Label>(form, "lblMessage").Text;
-                });
+                    string folder = WatcherTests.MatterFolder(lxSync, "HM-001", "Harbour Lease Review", "Quayside Holdings");
+                    string name = UploadedByBen("HM-001", "");
+                    List<DocumentTransactionModel> listed = null;
+                    string message = null;
+                    var dialog = OnDialog("UnSyncedDocuments", form =>
+                    {
+                        var rows = Ui.Field<DataGridView>(form, "dgDocuments").Rows.Cast<DataGridViewRow>();
+                        listed = rows.Select(r => (DocumentTransactionModel)r.DataBoundItem).ToList();
+                        rows.First(r => listed[r.Index].DocumentName == name).Cells[0].Value = true;
+                        Ui.Field<Button>(form, "btnDownload").PerformClick();
+                        message = Ui.Field<Label>(form, "lblMessage").Text;
+                    });
 
-                Ui.Field<ToolStripMenuItem>(lxSync, "statusStripViewUnsyncedMatters").PerformClick();
+                    Ui.Field<ToolStripMenuItem>(lxSync, "statusStripViewUnsyncedMatters").PerformClick();
 
-                dialog();
-                Assert.Contains(listed, t => t.DocumentName == name && t.UpdatedBy == "Ben Morgan" && t.Action == "Uploaded");
-                Assert.DoesNotContain(listed, t => t.UserId == SessionManager.UserId);
-                Assert.Equal("1 document(s) downloaded.", message);
-                Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(folder, name)));
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    dialog();
+                    Assert.Contains(listed, t => t.DocumentName == name && t.UpdatedBy == "Ben Morgan" && t.Action == "Uploaded");
+                    Assert.DoesNotContain(listed, t => t.UserId == SessionManager.UserId);
+                    Assert.Equal("1 document(s) downloaded.", message);
+                    Assert.Equal("minutes of " + name, File.ReadAllText(Path.Combine(folder, name)));
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
     }
 }

@@ -15,7 +15,8 @@ namespace Dalrotro.Tests
         public const string AnnasDrive = "/tmp/lxsync/anna";
 
         /// <summary>
-        /// Fills LogOn's fields, presses Log On and gives the main window it opens.
+        /// Fills LogOn's fields, presses Log On and gives the main window it opens. When none
+        /// opens, LogOn is closed and the failure gives LogOn's message.
         /// </summary>
         public static LxSync As(string username, string password)
         {
@@ -25,7 +26,12 @@ namespace Dalrotro.Tests
             Ui.Field<TextBox>(logOn, "txtPassword").Text = password;
             Ui.Field<Button>(logOn, "btnLogOn").PerformClick();
             LxSync lxSync = null;
-            Assert.True(Ui.PumpUntil(() => (lxSync = Application.OpenForms.OfType<LxSync>().FirstOrDefault(f => f.Visible)) != null), Ui.Field<Label>(logOn, "lblMessage").Text);
+            if (!Ui.PumpUntil(() => (lxSync = Application.OpenForms.OfType<LxSync>().FirstOrDefault(f => f.Visible)) != null))
+            {
+                string message = Ui.Field<Label>(logOn, "lblMessage").Text;
+                logOn.Close();
+                Assert.Fail("Signing in as " + username + ", the main window did not open" + (message.Length > 0 ? "; LogOn says: " + message : ""));
+            }
             return lxSync;
         }
 

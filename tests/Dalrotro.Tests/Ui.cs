@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -13,6 +15,55 @@ namespace Dalrotro.Tests
     /// </summary>
     public static class Ui
     {
+        private static readonly BlockingCollection<Action> _uiThreadWork = StartUiThread();
+
+        /// <summary>
+        /// Runs a test that opens windows on the one thread that all such tests share, and waits
+        /// for it. Mono's WindowsFormsSynchronizationContext posts every await's continuation to
+        /// the thread that first used Windows Forms, and xunit may run a test on another thread,
+        /// whose pumping would never run them.
+        /// </summary>
+        public static void Run(Action test)
+        {
+            ExceptionDispatchInfo error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                _uiThreadWork.Add(() =>
+                {
+                    try
+                    {
+                        test();
+                    }
+                    catch (Exception e)
+                    {
+                        error = ExceptionDispatchInfo.Capture(e);
+                    }
+                    finally
+                    {
+                        done.Set();
+                    }
+                });
+                done.Wait();
+            }
+            error?.Throw();
+        }
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            var work = new BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                foreach (var test in work.GetConsumingEnumerable())
+                {
+                    test();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

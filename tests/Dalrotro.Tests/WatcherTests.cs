@@ -71,66 +71,72 @@ namespace Dalrotro.Tests
         [Fact]
         public void DocumentCreatedChangedRenamedAndDeletedReachesTheService()
         {
-            var lxSync = SignedIn.As("anna", "anna-pass");
-            try
+            Ui.Run(() =>
             {
-                string folder = MatterFolder(lxSync, "HM-001", "Harbour Lease Review", "Quayside Holdings");
-                string name = "Note " + Guid.NewGuid().ToString("N"), path = Path.Combine(folder, name + ".txt");
+                var lxSync = SignedIn.As("anna", "anna-pass");
+                try
+                {
+                    string folder = MatterFolder(lxSync, "HM-001", "Harbour Lease Review", "Quayside Holdings");
+                    string name = "Note " + Guid.NewGuid().ToString("N"), path = Path.Combine(folder, name + ".txt");
 
-                // Dropped in whole, so that only its creation is seen.
-                string dropped = Path.GetTempFileName();
-                File.WriteAllText(dropped, "first draft");
-                File.Move(dropped, path);
-                Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".txt") == "first draft"), "created");
+                    // Dropped in whole, so that only its creation is seen.
+                    string dropped = Path.GetTempFileName();
+                    File.WriteAllText(dropped, "first draft");
+                    File.Move(dropped, path);
+                    Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".txt") == "first draft"), "created");
 
-                File.WriteAllText(path, "second draft");
-                Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".txt") == "second draft"), "changed");
+                    File.WriteAllText(path, "second draft");
+                    Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".txt") == "second draft"), "changed");
 
-                // A rename keeps the service's document: an upload and a delete would make a new one.
-                long documentId = Document("HM-001", name + ".txt").DocumentId;
-                Assert.Equal(0, RenameFile(path, Path.Combine(folder, name + " final.txt")));
-                Assert.True(Ui.PumpUntil(() => Document("HM-001", name + ".txt") == null && Document("HM-001", name + " final.txt")?.DocumentId == documentId), "renamed");
+                    // A rename keeps the service's document: an upload and a delete would make a new one.
+                    long documentId = Document("HM-001", name + ".txt").DocumentId;
+                    Assert.Equal(0, RenameFile(path, Path.Combine(folder, name + " final.txt")));
+                    Assert.True(Ui.PumpUntil(() => Document("HM-001", name + ".txt") == null && Document("HM-001", name + " final.txt")?.DocumentId == documentId), "renamed");
 
-                File.Delete(Path.Combine(folder, name + " final.txt"));
-                Assert.True(Ui.PumpUntil(() => Document("HM-001", name + " final.txt") == null), "deleted");
+                    File.Delete(Path.Combine(folder, name + " final.txt"));
+                    Assert.True(Ui.PumpUntil(() => Document("HM-001", name + " final.txt") == null), "deleted");
 
-                // An Office save: the new content is written to a temp file renamed to the document.
-                File.WriteAllText(Path.Combine(folder, name + ".tmp"), "brief");
-                Assert.Equal(0, RenameFile(Path.Combine(folder, name + ".tmp"), Path.Combine(folder, name + ".docx")));
-                Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".docx") == "brief"), "office save");
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    // An Office save: the new content is written to a temp file renamed to the document.
+                    File.WriteAllText(Path.Combine(folder, name + ".tmp"), "brief");
+                    Assert.Equal(0, RenameFile(Path.Combine(folder, name + ".tmp"), Path.Combine(folder, name + ".docx")));
+                    Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".docx") == "brief"), "office save");
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
 
         [Fact]
         public void FolderCreatedRenamedAndDeletedReachesTheService()
         {
-            var lxSync = SignedIn.As("anna", "anna-pass");
-            try
+            Ui.Run(() =>
             {
-                string matter = MatterFolder(lxSync, "HM-003", "Estate Administration", "Clara Whitfield");
-                string drafts = "Drafts " + Guid.NewGuid().ToString("N"), final = drafts.Replace("Drafts", "Final");
+                var lxSync = SignedIn.As("anna", "anna-pass");
+                try
+                {
+                    string matter = MatterFolder(lxSync, "HM-003", "Estate Administration", "Clara Whitfield");
+                    string drafts = "Drafts " + Guid.NewGuid().ToString("N"), final = drafts.Replace("Drafts", "Final");
 
-                Directory.CreateDirectory(Path.Combine(matter, drafts));
-                Assert.True(Ui.PumpUntil(() => FolderKnown("HM-003", drafts)), "created");
+                    Directory.CreateDirectory(Path.Combine(matter, drafts));
+                    Assert.True(Ui.PumpUntil(() => FolderKnown("HM-003", drafts)), "created");
 
-                File.WriteAllText(Path.Combine(matter, drafts, "Memo.txt"), "memo");
-                Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", drafts) != null), "document in the folder");
+                    File.WriteAllText(Path.Combine(matter, drafts, "Memo.txt"), "memo");
+                    Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", drafts) != null), "document in the folder");
 
-                Directory.Move(Path.Combine(matter, drafts), Path.Combine(matter, final));
-                Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", drafts) == null && Document("HM-003", "Memo.txt", final)?.FullPath == final + "/Memo.txt"), "renamed");
+                    Directory.Move(Path.Combine(matter, drafts), Path.Combine(matter, final));
+                    Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", drafts) == null && Document("HM-003", "Memo.txt", final)?.FullPath == final + "/Memo.txt"), "renamed");
 
-                // Only DeleteFolder makes the service forget the folder itself.
-                Directory.Delete(Path.Combine(matter, final), true);
-                Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", final) == null && !FolderKnown("HM-003", final)), "deleted");
-            }
-            finally
-            {
-                SignedIn.Close(lxSync);
-            }
+                    // Only DeleteFolder makes the service forget the folder itself.
+                    Directory.Delete(Path.Combine(matter, final), true);
+                    Assert.True(Ui.PumpUntil(() => Document("HM-003", "Memo.txt", final) == null && !FolderKnown("HM-003", final)), "deleted");
+                }
+                finally
+                {
+                    SignedIn.Close(lxSync);
+                }
+            });
         }
     }
 }
