@@ -48,6 +48,9 @@ namespace Dalrotro.Tests
             error?.Throw();
         }
 
+        /// <summary>
+        /// Starts the shared thread, which runs the tests given to it one at a time.
+        /// </summary>
         private static BlockingCollection<Action> StartUiThread()
         {
             var work = new BlockingCollection<Action>();
