@@ -152,7 +152,7 @@ namespace Dalrotro.CloudServices
                     AzureBlob.UploadFromStream(stream);
                     break;
             }
-            // The thumbnail is built from the same stream after the upload has read it.
+            // The thumbnail is built from the same stream, rewound after the upload has read it.
             if (azureContainer == AzureContainer.UserImages)
                 UploadResizedProfilePic(stream, fileName);
         }
@@ -194,21 +194,28 @@ namespace Dalrotro.CloudServices
             var container = GetCloudBlobContainer("userimages");
             string resizedBlobName = Path.GetFileNameWithoutExtension(fileName) + "_44x44" + Path.GetExtension(fileName);
             var resizedAzureblob = container.GetBlockBlobReference(resizedBlobName);
-            Stream resizedImageStream = GetResigedImageStream(stream, ImageDimension._44X44);
-            resizedImageStream.Seek(0, SeekOrigin.Begin);
-            resizedAzureblob.UploadFromStream(resizedImageStream);
+            stream.Seek(0, SeekOrigin.Begin);
+            using (Stream resizedImageStream = GetResigedImageStream(stream, ImageDimension._44X44))
+            {
+                resizedImageStream.Seek(0, SeekOrigin.Begin);
+                resizedAzureblob.UploadFromStream(resizedImageStream);
+            }
         }
 
         private Stream GetResigedImageStream(Stream inputStream, ImageDimension dimension)
         {
             Stream destinationStream = new MemoryStream();
             // Throws ArgumentException when the stream does not hold a readable image.
-            Image image = Image.FromStream(inputStream);
-            // The original encoding is kept so the thumbnail matches the uploaded file's
-            // extension.
-            System.Drawing.Imaging.ImageFormat format = image.RawFormat;
-            Bitmap ImageOnRes = dimension == ImageDimension._60X60 ? ResizeWithCropping(image, 60, 60) : ResizeWithCropping(image, 44, 44);
-            ImageOnRes.Save(destinationStream, format);
+            using (Image image = Image.FromStream(inputStream))
+            {
+                // The original encoding is kept so the thumbnail matches the uploaded file's
+                // extension.
+                System.Drawing.Imaging.ImageFormat format = image.RawFormat;
+                using (Bitmap ImageOnRes = dimension == ImageDimension._60X60 ? ResizeWithCropping(image, 60, 60) : ResizeWithCropping(image, 44, 44))
+                {
+                    ImageOnRes.Save(destinationStream, format);
+                }
+            }
             destinationStream.Seek(0, SeekOrigin.Begin);
             return destinationStream;
         }
@@ -406,7 +413,7 @@ namespace Dalrotro.CloudServices
                     // When the start time for the SAS is omitted, the start time is assumed to be the time when the storage service receives the request.
                     // Omitting the start time for a SAS that is effective immediately helps to avoid clock-skew issues.
                     SharedAccessExpiryTime = DateTime.UtcNow.AddHours(1),
-                    Permissions = SharedAccessBlobPermissions.Read | SharedAccessBlobPermissions.Write
+                    Permissions = SharedAccessBlobPermissions.Read
                 };
 
                 // Generate the shared access signature on the blob, setting the constraints directly on the signature.

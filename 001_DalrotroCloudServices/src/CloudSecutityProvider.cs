@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -6,13 +7,13 @@ using System.Text;
 namespace Dalrotro.CloudServices
 {
     /// <summary>
-    /// Both methods must use the same key bytes; DES needs exactly 8, and the key also serves as
-    /// the IV.
+    /// Both methods must use the same key bytes, read from the strgConnKey setting; DES needs
+    /// exactly 8, and the key also serves as the IV.
     /// </summary>
     public class CloudSecutityProvider
     {
-        private const string ENCRYPTION_KEY = "CHANGEME";
-        static byte[] _rgbKey = Encoding.ASCII.GetBytes(ENCRYPTION_KEY);
+        private const string _ENCRYPTION_KEY_SETTING = "strgConnKey";
+        static byte[] _rgbKey = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings[_ENCRYPTION_KEY_SETTING]);
 
         public static string Encrypt(string originalString)
         {
@@ -22,17 +23,19 @@ namespace Dalrotro.CloudServices
                 throw new ArgumentNullException("The string which needs to be encrypted can not be null.");
             }
 
-            var des = new DESCryptoServiceProvider();
-            var memoryStream = new MemoryStream();
-            var cryptoStream = new CryptoStream(memoryStream, des.CreateEncryptor(_rgbKey, _rgbKey), CryptoStreamMode.Write);
-            var writer = new StreamWriter(cryptoStream);
-            writer.Write(originalString);
-            writer.Flush();
-            // Writes the padded final block; without it the ciphertext would be cut short.
-            cryptoStream.FlushFinalBlock();
-            writer.Flush();
-            // Only Length bytes are encoded, because GetBuffer may return a larger backing array.
-            return Convert.ToBase64String(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
+            using (var des = new DESCryptoServiceProvider())
+            using (var memoryStream = new MemoryStream())
+            using (var cryptoStream = new CryptoStream(memoryStream, des.CreateEncryptor(_rgbKey, _rgbKey), CryptoStreamMode.Write))
+            using (var writer = new StreamWriter(cryptoStream))
+            {
+                writer.Write(originalString);
+                writer.Flush();
+                // Writes the padded final block; without it the ciphertext would be cut short.
+                cryptoStream.FlushFinalBlock();
+                writer.Flush();
+                // Only Length bytes are encoded, because GetBuffer may return a larger backing array.
+                return Convert.ToBase64String(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
+            }
         }
 
         public static string Decrypt(string cryptedString)
@@ -54,7 +57,10 @@ namespace Dalrotro.CloudServices
                 // Only invalid Base64 and setup failures reach here.
                 throw new Exception("Decription error. Data is not in correct format.");
             }
-            return streamReader.ReadToEnd();
+            using (streamReader)
+            {
+                return streamReader.ReadToEnd();
+            }
 
         }
 

@@ -40,14 +40,15 @@ namespace Dalrotro.CloudServices
                 if (ConfigurationManager.ConnectionStrings[DefaultStorageConnection] != null && ConfigurationManager.ConnectionStrings[DefaultStorageConnection].ConnectionString.Length > 0)
                 {
                     connectionString = ConfigurationManager.ConnectionStrings[DefaultStorageConnection].ConnectionString;
+                    // When the flag is set, only the configured entry is decrypted; the fallback
+                    // string below is plain text.
+                    connectionString = IsConnectionStringCrypted ? CloudSecutityProvider.Decrypt(connectionString) : connectionString;
                 }
                 else
                 {
                     connectionString = "DefaultEndpointsProtocol=https;AccountName=dalrotro;AccountKey=YOUR_ACCOUNT_KEY";
                 }
-                // When the flag is set, the fallback string is decrypted too, so it must then be
-                // in encrypted form.
-                return IsConnectionStringCrypted ? CloudSecutityProvider.Decrypt(connectionString) : connectionString;
+                return connectionString;
             }
         }
     }

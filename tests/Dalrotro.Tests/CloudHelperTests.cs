@@ -123,6 +123,10 @@ namespace Dalrotro.Tests
             {
                 Assert.Equal("shared text", client.DownloadString(adHocUrl));
                 Assert.Equal("shared text", client.DownloadString(policyUrl));
+                // The ad hoc link reads; it does not overwrite the document.
+                client.Headers.Add("x-ms-blob-type", "BlockBlob");
+                var refused = Assert.Throws<WebException>(() => client.UploadString(adHocUrl, "PUT", "overwritten"));
+                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
             }
         }
 
@@ -139,6 +143,8 @@ namespace Dalrotro.Tests
             }, "azureStorage", CloudSecutityProvider.Encrypt("UseDevelopmentStorage=true"), "strgConnCryp", "true");
 
             Assert.Equal("UseDevelopmentStorage=true True", answer);
+            // The key is the strgConnKey setting's.
+            Assert.NotEqual(CloudSecutityProvider.Encrypt("UseDevelopmentStorage=true"), TestSettings.Run(() => CloudSecutityProvider.Encrypt("UseDevelopmentStorage=true"), "strgConnKey", "OTHERKEY"));
         }
 
         [Fact]
