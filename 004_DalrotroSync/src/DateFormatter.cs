@@ -71,7 +71,8 @@ namespace Dalrotro.Sync
             else if (IsValidDate(value) == false)
                 return GetDate(1, 1, 1);
             else
-                return Convert.ToDateTime(value, new CultureInfo("en-IN"));
+                // The machine's culture first, then en-IN, in the order IsValidDate tries them.
+                return DateTime.TryParse(value.ToString(), out DateTime date) ? date : Convert.ToDateTime(value, new CultureInfo("en-IN"));
         }
 
         public static bool IsValidDate(object value)

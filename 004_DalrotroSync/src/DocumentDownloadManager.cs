@@ -55,19 +55,23 @@ namespace Dalrotro.Sync
         }
 
         /// <summary>
-        /// Skips the download when the blob is missing or the file already exists locally under
-        /// matterCode.
+        /// Skips the download when the document cannot be fetched, the blob is missing or the file
+        /// already exists locally under matterCode.
         /// </summary>
         public async Task DownloadDocumentAsync(string matterCode, long documentId)
         {
             var document = _webRequestHelper.GetDocument(documentId);
+
+            if (document == null)
+                return;
+
             if (_cloudHelper.BlobExists(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid) && !SyncUtils.DocumentExists(matterCode, document.FullPath))
             {
                 var taskGetDocByteArray = _cloudHelper.GetByteArrayAsync(CloudHelper.AzureContainer.DocumentUploads, document.DocumentGuid);
                 await taskGetDocByteArray;
-                // This continuation is not awaited, so the returned task can complete before the
-                // file is saved, and an exception from SaveDocument does not reach the caller.
-                taskGetDocByteArray.ContinueWith(antecedent =>
+                // The continuation is awaited, so the returned task completes once the file is
+                // saved, and an exception from SaveDocument reaches the caller.
+                await taskGetDocByteArray.ContinueWith(antecedent =>
                 {
                     SyncUtils.SaveDocument(document.MatterCode, document.FullPath, antecedent.Result);
                 });

@@ -24,7 +24,7 @@ namespace Dalrotro.Sync
             get
             {
                 string action = "";
-                // Code 5 (Rename in ActionType) and any unknown code map to an empty string.
+                // Any unknown code maps to an empty string.
                 switch (ActionTypeId)
                 {
                     case 1:
@@ -38,6 +38,9 @@ namespace Dalrotro.Sync
                         break;
                     case 4:
                         action = "Update";
+                        break;
+                    case 5:
+                        action = "Rename";
                         break;
                 }
                 return action;

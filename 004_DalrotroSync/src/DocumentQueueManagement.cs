@@ -12,8 +12,8 @@ namespace Dalrotro.Sync
 {
     /// <summary>
     /// Reads and maintains the local SQLite document_queue table. Status 1 is the value the
-    /// pending-item queries select, and status 2 is written to rows once GetQueueItemsAsync has
-    /// read them.
+    /// pending-item queries select, and status 2 is written to pending rows once
+    /// GetQueueItemsAsync has read them.
     /// </summary>
     public class DocumentQueueManagement
     {
@@ -71,9 +71,10 @@ namespace Dalrotro.Sync
         }
 
         /// <summary>
-        /// Runs the query it is given as-is, and every row it returns is set to status 2 before
-        /// this method returns. This makes the read consume the rows: calling it a second time with
-        /// a status-1 filter will not return them again.
+        /// Runs the query it is given as-is, and every pending row it returns is set to status 2
+        /// before this method returns; rows of any other status keep theirs. This makes the read
+        /// consume the rows: calling it a second time with a status-1 filter will not return them
+        /// again.
         /// </summary>
         public async Task<List<DocumentQueue>> GetQueueItemsAsync(string query)
         {
@@ -110,7 +111,7 @@ namespace Dalrotro.Sync
             // The status is written only after the reader is closed: the update goes through a
             // separate connection, and SQLite cannot commit it while this read is still open
             // ("database is locked").
-            foreach (var item in documents)
+            foreach (var item in documents.Where(d => d.ProcessingStatus == ProcessingStatus.Pending))
             {
                 await ChangeProcessingStatusAsync(item.Id, 2);
             }
@@ -199,7 +200,8 @@ namespace Dalrotro.Sync
 
             query += " Order by QueuedDate Desc";
 
-            // The items returned here are marked as status 2 as a side effect of reading them.
+            // The pending items returned here are marked as status 2 as a side effect of reading
+            // them.
             return await GetQueueItemsAsync(query);
         }
 

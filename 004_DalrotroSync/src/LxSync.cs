@@ -212,9 +212,11 @@ namespace Dalrotro.Sync
         /// </summary>
         public void UpdateMessage(string fullPath, SyncAction syncAction, string message)
         {
-            if (_transactionLog != null && _transactionLog.Visible == true)
+            // Read once, since the log dialog may clear the field on the UI thread meanwhile.
+            TransactionLog transactionLog = _transactionLog;
+            if (transactionLog != null && transactionLog.Visible == true)
             {
-                _transactionLog.UpdateMessage(fullPath, syncAction.ToString(), message);
+                transactionLog.UpdateMessage(fullPath, syncAction.ToString(), message);
             }
         }
 
@@ -304,7 +306,8 @@ namespace Dalrotro.Sync
         }
 
         /// <summary>
-        /// async void: any exception thrown in here cannot be awaited by OnCreated.
+        /// async void: OnCreated cannot await it, so a failed upload is caught here and shown in
+        /// the log.
         /// </summary>
         private async void DocumentCreated(string fullPath)
         {
@@ -315,12 +318,19 @@ namespace Dalrotro.Sync
                 return;
             }
 
-            await Task.Run(() => UpdateDocumentOnServer(fullPath));
+            try
+            {
+                await Task.Run(() => UpdateDocumentOnServer(fullPath));
+            }
+            catch (Exception ex)
+            {
+                UpdateMessage(fullPath, SyncAction.DocumentUpdated, ex.Message);
+            }
         }
 
         /// <summary>
         /// Runs on a pool thread via Task.Run from OnCreated. A top-level matter directory is not
-        /// created on the server; only its subfolders are.
+        /// created on the server; only its subfolders are. A failed call is shown in the log.
         /// </summary>
         private async void DirectoryCreated(string fullPath)
         {
@@ -339,9 +349,16 @@ namespace Dalrotro.Sync
                 UserId = SessionManager.UserId
             };
 
-            await _webRequestHelper.CreateDirectoryAsync(directoryModel);
+            try
+            {
+                await _webRequestHelper.CreateDirectoryAsync(directoryModel);
 
-            UpdateMessage(fullPath, SyncAction.DirectoryCreated, "Create On Server");
+                UpdateMessage(fullPath, SyncAction.DirectoryCreated, "Create On Server");
+            }
+            catch (Exception ex)
+            {
+                UpdateMessage(fullPath, SyncAction.DirectoryCreated, ex.Message);
+            }
         }
 
         /// <summary>
@@ -442,20 +459,25 @@ namespace Dalrotro.Sync
                     return;
 
                 SyncInProgress(true);
-                RemoteDocumentModel documentModel = GetDocumentModel(documentName);
+                try
+                {
+                    RemoteDocumentModel documentModel = GetDocumentModel(documentName);
 
-                // The blob name is a new GUID plus the original extension, e.g. "3f2a…-9c.docx"
-                // for "Brief.docx", so each upload lands under a distinct name even for the same
-                // document.
-                string doucumentGuid = Guid.NewGuid().ToString() + Path.GetExtension(documentName);
-                documentModel.DocumentGuid = doucumentGuid;
-                documentModel.IsSyncVerificationMode = isSyncVerificationMode;
+                    // The blob name is a new GUID plus the original extension, e.g. "3f2a…-9c.docx"
+                    // for "Brief.docx", so each upload lands under a distinct name even for the same
+                    // document.
+                    string doucumentGuid = Guid.NewGuid().ToString() + Path.GetExtension(documentName);
+                    documentModel.DocumentGuid = doucumentGuid;
+                    documentModel.IsSyncVerificationMode = isSyncVerificationMode;
 
-                await new WebRequestHelper().UploadDocumentForFileSyncFinalAsync(documentModel);
+                    await new WebRequestHelper().UploadDocumentForFileSyncFinalAsync(documentModel);
 
-                _cloudHelper.UploadBlob(CloudHelper.AzureContainer.Sync, documentName, doucumentGuid);
-
-                SyncInProgress(false);
+                    _cloudHelper.UploadBlob(CloudHelper.AzureContainer.Sync, documentName, doucumentGuid);
+                }
+                finally
+                {
+                    SyncInProgress(false);
+                }
             }
             else
             {
@@ -576,13 +598,16 @@ namespace Dalrotro.Sync
             SetStatusMessage("");
 
             // The watcher is stopped during a download so the files written by it are not sent
-            // back to the server as new documents.
-            StopWatcher();
+            // back to the server as new documents. One that the hub has stopped stays off.
+            bool syncOn = _watcher.EnableRaisingEvents;
+            if (syncOn)
+                StopWatcher();
 
             DownloadDocs downloadDocs = new DownloadDocs();
             downloadDocs.ShowDialog();
 
-            StartWatcher();
+            if (syncOn)
+                StartWatcher();
         }
 
         /// <summary>
@@ -634,7 +659,9 @@ namespace Dalrotro.Sync
             {
                 // The watcher stays stopped while DownloadConfirmation is open, for the same
                 // reason as in btnDownload_Click.
-                StopWatcher();
+                bool syncOn = _watcher.EnableRaisingEvents;
+                if (syncOn)
+                    StopWatcher();
 
                 List<RemoteDocumentModel> remoteDocuments = _webRequestHelper.GetDocuments(SessionManager.CustomerId, matterCode);
                 int localFilesCount = SyncUtils.GetDocumentCount(matterCode);
@@ -644,7 +671,8 @@ namespace Dalrotro.Sync
 
                 SetStatusMessage("Action completed.", false);
 
-                StartWatcher();
+                if (syncOn)
+                    StartWatcher();
             }
         }
 
@@ -718,31 +746,41 @@ namespace Dalrotro.Sync
 
             // The watcher is stopped before deleting so the removal of matter files is not
             // mirrored to the server as deletions. The matters stay on the server and can be
-            // downloaded again.
-            StopWatcher();
+            // downloaded again. One that the hub has stopped stays off.
+            bool syncOn = _watcher.EnableRaisingEvents;
+            if (syncOn)
+                StopWatcher();
 
             var mattersDirectoryPath = "";
 
-            foreach (var matterCode in matters)
+            try
             {
-                mattersDirectoryPath = SyncUtils.GetMatterDirectoryPath(matterCode);
-                var files = Directory.GetFiles(mattersDirectoryPath, "*.*", SearchOption.AllDirectories);
-
-                foreach (var file in files)
+                foreach (var matterCode in matters)
                 {
-                    // Files are deleted one at a time before the recursive Directory.Delete; any
-                    // failure throws and skips the remaining matters and the StartWatcher call,
-                    // leaving sync off.
-                    File.Delete(file);
+                    mattersDirectoryPath = SyncUtils.GetMatterDirectoryPath(matterCode);
+                    var files = Directory.GetFiles(mattersDirectoryPath, "*.*", SearchOption.AllDirectories);
+
+                    foreach (var file in files)
+                    {
+                        // Files are deleted one at a time before the recursive Directory.Delete; any
+                        // failure skips the remaining matters and is shown, and the watcher starts
+                        // again below.
+                        File.Delete(file);
+                    }
+
+                    Directory.Delete(mattersDirectoryPath, true);
                 }
 
-                Directory.Delete(mattersDirectoryPath, true);
+                SetStatusMessage(string.Format("{0} matter(s) un-mounted successfully.", matters.Count));
+            }
+            catch (Exception ex)
+            {
+                SetStatusMessage(ex.Message, true);
             }
 
-            SetStatusMessage(string.Format("{0} matter(s) un-mounted successfully.", matters.Count));
-
             LoadMatters();
-            StartWatcher();
+            if (syncOn)
+                StartWatcher();
         }
 
         private List<string> GetSelectedMatters()

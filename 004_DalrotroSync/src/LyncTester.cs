@@ -95,7 +95,7 @@ namespace Dalrotro.Sync
         }
 
         /// <summary>
-        /// Reading through GetQueuedDocumentsAsyn sets every listed row to status 2 (Read).
+        /// Reading through GetQueuedDocumentsAsyn sets every listed pending row to status 2 (Read).
         /// </summary>
         private async void btnReadQueue_Click(object sender, EventArgs e)
         {

@@ -23,7 +23,6 @@ namespace Dalrotro.Sync
         {
             _connectionString = GetConnectionString();
             _connection = new SQLiteConnection(_connectionString);
-            _connection.OpenAsync();
         }
 
         /// <summary>
@@ -112,6 +111,7 @@ namespace Dalrotro.Sync
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -168,6 +168,7 @@ namespace Dalrotro.Sync
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -182,7 +183,7 @@ namespace Dalrotro.Sync
             return rowsAffected;
         }
 
-        public async void ExecuteNonQueryAsync(string commandText)
+        public async Task ExecuteNonQueryAsync(string commandText)
         {
             await ExecuteNonQueryAsync(commandText, null);
         }
@@ -208,6 +209,7 @@ namespace Dalrotro.Sync
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -236,6 +238,8 @@ namespace Dalrotro.Sync
                         }
                         catch (Exception)
                         {
+                            // The transaction is disposed uncommitted, which rolls it back.
+                            throw;
                         }
                     }
                     transaction.Commit();
@@ -343,6 +347,7 @@ namespace Dalrotro.Sync
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using Dalrotro.Remote.Data;
@@ -287,7 +288,7 @@ namespace Dalrotro.Sync
 
         public static bool IsUpdateCompetibleDocument(string extension)
         {
-            return _updateCompetibleDocuments.Where(t => t == extension).Count() > 0;
+            return _updateCompetibleDocuments.Where(t => t.Equals(extension, StringComparison.OrdinalIgnoreCase)).Count() > 0;
         }
 
         public static bool IsTempOrArchiveDocumentExtension(string extension1, string extension2)
@@ -321,14 +322,14 @@ namespace Dalrotro.Sync
         {
             var extension = Path.GetExtension(fullPath);
 
-            return AllowedFileTypes.Where(e => e == extension).Count() > 0;
+            return AllowedFileTypes.Where(e => e.Equals(extension, StringComparison.OrdinalIgnoreCase)).Count() > 0;
         }
 
         public static bool IsMSOfficeDocument(string fileName)
         {
             var extension = Path.GetExtension(fileName);
 
-            return new[] { ".ppt", ".pptx", ".doc", ".docx", ".xls", ".xlsx" }.ToList().Where(od => od == extension).Count() > 0;
+            return new[] { ".ppt", ".pptx", ".doc", ".docx", ".xls", ".xlsx" }.ToList().Where(od => od.Equals(extension, StringComparison.OrdinalIgnoreCase)).Count() > 0;
         }
 
         public static bool IsTempOrArchiveFileBeingRenamed(string documentName, string oldDocumentName)
@@ -397,7 +398,7 @@ namespace Dalrotro.Sync
         {
             if (GetPathAttribute(fullPath) == DirectoryOrDocument.Document && File.Exists(fullPath))
             {
-                return Math.Round(Convert.ToDecimal(new FileInfo(fullPath).Length / 1024), 2);
+                return Math.Round(Convert.ToDecimal(new FileInfo(fullPath).Length) / 1024, 2);
             }
 
             return 0;
@@ -410,6 +411,8 @@ namespace Dalrotro.Sync
             string matterDirectoryPath = GetMatterDirectoryPath(code);
 
             string newMatterCode = "";
+            // The folder's own path; the copy below has the code's hyphens replaced for the split.
+            string directoryPath = fullPath;
 
             if (code.Contains("-"))
             {
@@ -427,7 +430,7 @@ namespace Dalrotro.Sync
                 MatterTitle = title,
                 ClientName = name,
                 MatterCode = code,
-                FullPath = fullPath,
+                FullPath = directoryPath,
                 DocumentCount = docCount
             };
         }
@@ -543,6 +546,7 @@ namespace Dalrotro.Sync
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -587,11 +591,15 @@ namespace Dalrotro.Sync
             }
         }
 
+        /// <summary>
+        /// The password is stored protected for the signed-in account of this computer.
+        /// </summary>
         internal static void SetPreferences(string username, string password)
         {
             var xmlDocument = new System.Xml.XmlDocument();
 
-            string xml = SerializeToXml<UserPreferenceModel>(new UserPreferenceModel() { Username = username, Password = password });
+            string protectedPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+            string xml = SerializeToXml<UserPreferenceModel>(new UserPreferenceModel() { Username = username, Password = protectedPassword });
 
             if (!string.IsNullOrEmpty(PreferenceFilePath))
             {
@@ -612,6 +620,14 @@ namespace Dalrotro.Sync
             if (!string.IsNullOrEmpty(xml))
             {
                 userPreferenceModel = SerializeToObject<UserPreferenceModel>(xml);
+                try
+                {
+                    userPreferenceModel.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(userPreferenceModel.Password), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+                {
+                    // A file saved before the password was protected holds it as typed.
+                }
             }
             return userPreferenceModel;
         }

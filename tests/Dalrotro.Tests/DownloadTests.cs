@@ -140,6 +140,29 @@ namespace Dalrotro.Tests
         }
 
         [Fact]
+        public void ADocumentThatCannotBeSavedFailsItsDownload()
+        {
+            string drive = Path.Combine(Path.GetTempPath(), "save" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(drive);
+            SessionManager.DrivePath = drive;
+            SyncUtils.CreateMatterDirectory("HM-002", "Planning Appeal", "Northfield Parish Council");
+            string name = UploadedByBen("HM-002", "Minutes");
+            // A file stands where the document's folder goes.
+            File.WriteAllText(Path.Combine(SyncUtils.GetMatterDirectoryPath("HM-002"), "Minutes"), "not a folder");
+            long documentId = WatcherTests.Document("HM-002", name).DocumentId;
+            var downloadManager = new DocumentDownloadManager();
+            try
+            {
+                Assert.ThrowsAny<IOException>(() => downloadManager.DownloadDocument("HM-002", documentId));
+                Assert.ThrowsAny<IOException>(() => downloadManager.DownloadDocumentAsync("HM-002", documentId).GetAwaiter().GetResult());
+            }
+            finally
+            {
+                Directory.Delete(drive, true);
+            }
+        }
+
+        [Fact]
         public void UpSyncUploadsTheDocumentTheServiceDoesNotHold()
         {
             Ui.Run(() =>

@@ -24,6 +24,7 @@ namespace Dalrotro.Tests
                     Assert.Equal(new object[] { 1, 1, SignedIn.AnnasDrive, true }, new object[] { SessionManager.UserId, SessionManager.CustomerId, SessionManager.DrivePath, SessionManager.DeleteAccess });
                     Assert.True(Directory.Exists(SignedIn.AnnasDrive));
                     Assert.Equal("anna", SyncUtils.GetPreferences().Username);
+                    Assert.DoesNotContain("anna-pass", File.ReadAllText(SyncUtils.PreferenceFilePath));
                     Assert.Equal("Anna Hale", Ui.Field<ToolStripStatusLabel>(lxSync, "lblUsername").Text);
                 }
                 finally

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -27,6 +28,10 @@ namespace Dalrotro.Tests
                     var status = Ui.Field<ToolStripItem>(lxSync, "lblSyncStatus");
                     new WebClient().DownloadString(AppConfig.HubProxy + "hub/watcher/stop");
                     Assert.True(Ui.PumpUntil(() => status.Text == "Sync: Off"), status.Text);
+                    // A download meanwhile leaves the watcher as the hub set it.
+                    Ui.WhenShown("DownloadDocs", form => form.Close());
+                    Ui.Field<Button>(lxSync, "btnDownload").PerformClick();
+                    Assert.Equal("Sync: Off", status.Text);
                     new WebClient().DownloadString(AppConfig.HubProxy + "hub/watcher/start");
                     Assert.True(Ui.PumpUntil(() => status.Text == "Sync: On"), status.Text);
                 }
@@ -84,19 +89,33 @@ namespace Dalrotro.Tests
                 {
                     Assert.True(service.UploadDocumentForFileSync(note));
                     var grid = Ui.Field<DataGridView>(lxSync, "dgMatters");
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "HM-003").Cells[0].Value = true;
-                    Ui.WhenShown("MessageBoxForm", box =>
+                    Action unMount = () =>
                     {
-                        box.Controls.OfType<Button>().Where(b => b.Text == "Yes").ToList().ForEach(b => b.PerformClick());
-                        box.Close();
-                    });
-                    Ui.Field<Button>(lxSync, "btnUnMountMatters").PerformClick();
+                        Ui.WhenShown("MessageBoxForm", box =>
+                        {
+                            box.Controls.OfType<Button>().Where(b => b.Text == "Yes").ToList().ForEach(b => b.PerformClick());
+                            box.Close();
+                        });
+                        Ui.Field<Button>(lxSync, "btnUnMountMatters").PerformClick();
+                    };
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "HM-003").Cells[0].Value = true;
+                    unMount();
 
                     Assert.Equal(new[] { "[HM-001]-Harbour...-Quayside..." }, Directory.GetDirectories(SignedIn.AnnasDrive).Select(Path.GetFileName));
                     Assert.Equal("HM-001", grid.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
                     Assert.Equal(new[] { "1 matter(s) un-mounted successfully.", "Sync: On" }, new[] { "lblStatusMessage", "lblSyncStatus" }.Select(label => Ui.Field<ToolStripItem>(lxSync, label).Text));
                     Ui.PumpUntil(() => false, 1000);
                     Assert.Contains("notes.txt", service.GetDocuments(1, "HM-003").Select(d => d.DocumentName));
+
+                    // A matter folder gone from the disk since the list was read: the failure is
+                    // shown and the watcher is on again.
+                    lxSync.StopWatcher();
+                    Directory.Delete(Path.Combine(SignedIn.AnnasDrive, "[HM-001]-Harbour...-Quayside..."), true);
+                    lxSync.StartWatcher();
+                    grid.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value = true;
+                    unMount();
+                    Assert.Equal(Color.Red, Ui.Field<ToolStripItem>(lxSync, "lblStatusMessage").ForeColor);
+                    Assert.Equal("Sync: On", Ui.Field<ToolStripItem>(lxSync, "lblSyncStatus").Text);
                 }
                 finally
                 {

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using Dalrotro.Sync;
 using Xunit;
 
@@ -14,6 +17,18 @@ namespace Dalrotro.Tests
     /// </summary>
     public class SyncRulesTests
     {
+        [DllImport("libc", EntryPoint = "readlink", SetLastError = true)]
+        private static extern int ReadLink(string path, byte[] target, int size);
+
+        /// <summary>
+        /// How many of this process's open files are the queue database.
+        /// </summary>
+        private static int OpenDatabaseFiles()
+        {
+            var target = new byte[4096];
+            return Directory.GetFiles("/proc/self/fd").Count(fd => Encoding.UTF8.GetString(target, 0, Math.Max(0, ReadLink(fd, target, target.Length))) == SQLiteHelper.DBFilePath);
+        }
+
         [Fact]
         public void MatterFolderNamesGiveCodeTitleClientAndDocumentCount()
         {
@@ -27,6 +42,7 @@ namespace Dalrotro.Tests
             var matter = SyncUtils.GetMatters(drivePath).Single();
 
             Assert.Equal(Path.Combine(drivePath, "[HM-7]-Lease...-Acme..."), matterPath);
+            Assert.Equal(matterPath, matter.FullPath);
             Assert.Equal(new[] { "HM-7", "Lease...", "Acme...", "1" }, new[] { matter.MatterCode, matter.MatterTitle, matter.ClientName, matter.DocumentCount.ToString() });
             Assert.Equal("", SyncUtils.GetMatterCode(Path.Combine(drivePath, "loose folder")));
             Assert.Empty(SyncUtils.GetMatters(drivePath, "nothing like it"));
@@ -63,11 +79,25 @@ namespace Dalrotro.Tests
             Assert.Equal(new DateTime(2024, 12, 31), DateFormatter.DateToDB("31/12/2024"));
             Assert.Equal(new DateTime(1, 1, 1), DateFormatter.DateToDB("no date"));
             Assert.Equal(DateTime.MinValue, DateFormatter.DateToDB(null));
+            // A month-first machine culture reads its own dates before en-IN's day-first ones.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.Equal(new DateTime(2024, 12, 31), DateFormatter.DateToDB("12/31/2024"));
+                Assert.Equal(new DateTime(2024, 1, 2), DateFormatter.DateToDB("01/02/2024"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
         public void QueueIsFilteredByStatusAndDate()
         {
+            // The folder is made as LyncTester makes it, since no sign-in may have made it yet.
+            SyncUtils.CreatePathDirectories(SQLiteHelper.DBFilePath);
             var queue = new DocumentQueueManagement();
             queue.CreateSQLiteDatabase();
             queue.CreateQueueTable();
@@ -79,11 +109,12 @@ namespace Dalrotro.Tests
             add("today-pending", DateTime.Now, 1);
             add("today-read", DateTime.Now, 2);
             add("old-pending", DateTime.Now.AddDays(-40), 1);
+            add("today-done", DateTime.Now, 3);
 
             Func<ProcessingStatus, DateFilter, string> names = (status, filter) => string.Join(",", queue.GetQueuedDocuments(status, filter).Select(d => d.Name).OrderBy(n => n));
 
             Assert.Equal("old-pending,today-pending", names(ProcessingStatus.Pending, DateFilter.All));
-            Assert.Equal("today-pending,today-read", names(ProcessingStatus.All, DateFilter.Today));
+            Assert.Equal("today-done,today-pending,today-read", names(ProcessingStatus.All, DateFilter.Today));
             Assert.Equal("today-pending", names(ProcessingStatus.Pending, DateFilter.UploadedThisMonth));
             Assert.Equal("old-pending,today-pending", names(ProcessingStatus.Pending, DateFilter.UploadedOnAnyDate));
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.None));
@@ -92,8 +123,32 @@ namespace Dalrotro.Tests
             Assert.Equal(2, queue.GetQueuedDocumentsAsyn(ProcessingStatus.Pending, DateFilter.All).Result.Count);
             Assert.Equal("", names(ProcessingStatus.Pending, DateFilter.All));
             Assert.Equal("old-pending,today-pending,today-read", names(ProcessingStatus.Read, DateFilter.All));
+            // Listing every status marks no row of another status read.
+            Assert.Equal(4, queue.GetQueuedDocumentsAsyn(ProcessingStatus.All, DateFilter.All).Result.Count);
+            Assert.Equal("today-done", names((ProcessingStatus)3, DateFilter.All));
             queue.ClearQueue();
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.All));
+        }
+
+        [Fact]
+        public void QueueStatementsThatFailSaySoAndHelpersHoldNoConnection()
+        {
+            SyncUtils.CreatePathDirectories(SQLiteHelper.DBFilePath);
+            int open = OpenDatabaseFiles();
+            var helpers = Enumerable.Range(0, 3).Select(i => new SQLiteHelper()).ToList();
+            Assert.Equal(open, OpenDatabaseFiles());
+
+            var helper = helpers[0];
+            const string missing = "DELETE FROM no_such_table";
+            Assert.Throws<SQLiteException>(() => helper.ExecuteScalar<int>("SELECT Count(1) FROM no_such_table"));
+            Assert.Throws<SQLiteException>(() => helper.ExecuteNonQuery(missing));
+            Assert.Throws<SQLiteException>(() => helper.ExecuteDataTable("SELECT * FROM no_such_table"));
+            Assert.Throws<SQLiteException>(() => helper.ExecuteNonQueryAsync(missing).GetAwaiter().GetResult());
+            Assert.Throws<SQLiteException>(() => helper.ExecuteNonQueryAsync(missing, null).GetAwaiter().GetResult());
+            using (var connection = helper.GetConnection())
+            {
+                Assert.Throws<SQLiteException>(() => helper.ExecuteNonQueryAsync(connection, missing, null).GetAwaiter().GetResult());
+            }
         }
     }
 }

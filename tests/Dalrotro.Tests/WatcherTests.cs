@@ -100,6 +100,14 @@ namespace Dalrotro.Tests
                     File.WriteAllText(Path.Combine(folder, name + ".tmp"), "brief");
                     Assert.Equal(0, RenameFile(Path.Combine(folder, name + ".tmp"), Path.Combine(folder, name + ".docx")));
                     Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + ".docx") == "brief"), "office save");
+
+                    // An extension in capitals is the same file type.
+                    string memo = Path.Combine(folder, name + " memo.TXT"), memoDraft = Path.GetTempFileName();
+                    File.WriteAllText(memoDraft, "memo");
+                    File.Move(memoDraft, memo);
+                    Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + " memo.TXT") == "memo"), "capitals created");
+                    File.WriteAllText(memo, "memo changed");
+                    Assert.True(Ui.PumpUntil(() => SyncedText("HM-001", name + " memo.TXT") == "memo changed"), "capitals changed");
                 }
                 finally
                 {
