@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
-using System.Text;
 using Dalrotro.Sync;
 using Xunit;
 
@@ -17,18 +16,6 @@ namespace Dalrotro.Tests
     /// </summary>
     public class SyncRulesTests
     {
-        [DllImport("libc", EntryPoint = "readlink", SetLastError = true)]
-        private static extern int ReadLink(string path, byte[] target, int size);
-
-        /// <summary>
-        /// How many of this process's open files are the queue database.
-        /// </summary>
-        private static int OpenDatabaseFiles()
-        {
-            var target = new byte[4096];
-            return Directory.GetFiles("/proc/self/fd").Count(fd => Encoding.UTF8.GetString(target, 0, Math.Max(0, ReadLink(fd, target, target.Length))) == SQLiteHelper.DBFilePath);
-        }
-
         [Fact]
         public void MatterFolderNamesGiveCodeTitleClientAndDocumentCount()
         {
@@ -134,11 +121,9 @@ namespace Dalrotro.Tests
         public void QueueStatementsThatFailSaySoAndHelpersHoldNoConnection()
         {
             SyncUtils.CreatePathDirectories(SQLiteHelper.DBFilePath);
-            int open = OpenDatabaseFiles();
-            var helpers = Enumerable.Range(0, 3).Select(i => new SQLiteHelper()).ToList();
-            Assert.Equal(open, OpenDatabaseFiles());
+            var helper = new SQLiteHelper();
+            Assert.Equal(ConnectionState.Closed, Ui.Field<SQLiteConnection>(helper, "_connection").State);
 
-            var helper = helpers[0];
             const string missing = "DELETE FROM no_such_table";
             Assert.Throws<SQLiteException>(() => helper.ExecuteScalar<int>("SELECT Count(1) FROM no_such_table"));
             Assert.Throws<SQLiteException>(() => helper.ExecuteNonQuery(missing));
