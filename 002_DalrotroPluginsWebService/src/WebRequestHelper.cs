@@ -21,8 +21,9 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public RemoteUserModel IsValidUser(string username, string password, string MACAddress)
         {
-            string url = string.Format(AppConfig.ServiceUrl + "IsValidUserForSync/{0}/{1}/{2}", EscapeSegment(username), EscapeSegment(password), EscapeSegment(MACAddress));
-            return DoWebRequest<RemoteUserModel>(url);
+            // The credentials go in the request body, so that no URL log records the password.
+            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            return DoWebRequest<RemoteUserModel>(url, new RemoteUserModel { UserName = username, Password = password, MACId = MACAddress });
         }
 
         /// <summary>
@@ -49,8 +50,8 @@ namespace Dalrotro.Plugins.WebService
 
         public void IsValid(string username, string password)
         {
-            string url = string.Format(AppConfig.ServiceUrl + "IsValidUserForSync/{0}/{1}", EscapeSegment(username), EscapeSegment(password));
-            DoWebRequest(url);
+            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            DoWebRequest<RemoteUserModel>(url, new RemoteUserModel { UserName = username, Password = password });
         }
 
         /// <summary>
@@ -453,7 +454,7 @@ namespace Dalrotro.Plugins.WebService
             }
             else
             {
-                return this.ConvertToType<T>(stream);
+                return default(T);
             }
         }
 
@@ -472,7 +473,7 @@ namespace Dalrotro.Plugins.WebService
             }
             else
             {
-                return this.ConvertToType<T>(stream);
+                return default(T);
             }
         }
 
@@ -530,7 +531,7 @@ namespace Dalrotro.Plugins.WebService
             {
                 JavaScriptSerializer jsonSerializer = new JavaScriptSerializer() { MaxJsonLength = 86753090 };
                 string jsonString = jsonSerializer.Serialize(model);
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                UTF8Encoding encoding = new UTF8Encoding();
                 byte[] byteBuffer = encoding.GetBytes(jsonString);
                 stream.Write(byteBuffer, 0, byteBuffer.Length);
             }
@@ -561,12 +562,12 @@ namespace Dalrotro.Plugins.WebService
             {
                 JavaScriptSerializer jsonSerializer = new JavaScriptSerializer() { MaxJsonLength = 86753090 };
                 string jsonString = jsonSerializer.Serialize(model);
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                UTF8Encoding encoding = new UTF8Encoding();
                 byte[] byteBuffer = encoding.GetBytes(jsonString);
                 stream.Write(byteBuffer, 0, byteBuffer.Length);
             }
             stream.Close();
-            var reader = new StreamReader(http.GetResponse().GetResponseStream());
+            var reader = new StreamReader((await http.GetResponseAsync()).GetResponseStream());
             string content = reader.ReadToEnd();
             reader.Close();
             var serializer = new JavaScriptSerializer();
