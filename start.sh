@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 dotnet build Dalrotro.slnx -v q
 pids=$(stubs/start-stubs.sh)
 trap 'if [ -n "$pids" ]; then kill $pids 2>/dev/null || true; fi' EXIT
-cd 004_DalrotroSync/bin/Debug/net48
+cd Dalrotro.Sync/bin/Debug/net48
 diagnostic=false
 if [ "${1:-}" = "--diagnostic" ]; then
     diagnostic=true
