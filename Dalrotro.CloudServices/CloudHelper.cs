@@ -15,7 +15,7 @@ namespace Dalrotro.CloudServices
     public class CloudHelper
     {
         /// <summary>
-        /// Sizes GetResigedImageStream can produce; anything other than _60X60 gives 44x44.
+        /// Sizes GetResizedImageStream can produce; anything other than _60X60 gives 44x44.
         /// </summary>
         private enum ImageDimension
         {
@@ -65,9 +65,9 @@ namespace Dalrotro.CloudServices
 
         public void UploadBlob(AzureContainer azureContainer, string filePath, string fileName)
         {
-            string extesion = Path.GetExtension(filePath);
+            string extension = Path.GetExtension(filePath);
             // A path with no extension is skipped without reading the file.
-            if(extesion == "")
+            if(extension == "")
             {
                 return;
             }
@@ -100,8 +100,8 @@ namespace Dalrotro.CloudServices
         /// </summary>
         public async void UploadBlobAsync(AzureContainer azureContainer, string filePath, string fileName)
         {
-            string extesion = Path.GetExtension(filePath);
-            if (extesion == "")
+            string extension = Path.GetExtension(filePath);
+            if (extension == "")
             {
                 return;
             }
@@ -130,18 +130,18 @@ namespace Dalrotro.CloudServices
         public void UploadBlob(AzureContainer azureContainer, Stream stream, string fileName)
         {
             var container = GetCloudBlobContainer(azureContainer);
-            var AzureBlob = container.GetBlockBlobReference(fileName);
+            var azureBlob = container.GetBlockBlobReference(fileName);
             switch (azureContainer)
             {
                 case AzureContainer.CustomerLogos:
                     // Logos and user images are rewound so an already-read stream uploads from the
                     // start; the other containers upload from the stream's current position.
                     stream.Seek(0, SeekOrigin.Begin);
-                    AzureBlob.UploadFromStream(stream);
+                    azureBlob.UploadFromStream(stream);
                     break;
                 case AzureContainer.UserImages:
                     stream.Seek(0, SeekOrigin.Begin);
-                    AzureBlob.UploadFromStream(stream);
+                    azureBlob.UploadFromStream(stream);
                     break;
                 case AzureContainer.DocumentUploads:
                 case AzureContainer.Temp:
@@ -149,7 +149,7 @@ namespace Dalrotro.CloudServices
                 case AzureContainer.UserProfile:
                 case AzureContainer.Invoices:
                 case AzureContainer.Sync:
-                    AzureBlob.UploadFromStream(stream);
+                    azureBlob.UploadFromStream(stream);
                     break;
             }
             // The thumbnail is built from the same stream, rewound after the upload has read it.
@@ -160,16 +160,16 @@ namespace Dalrotro.CloudServices
         public async Task UploadBlobAsync(AzureContainer azureContainer, Stream stream, string fileName)
         {
             var container = GetCloudBlobContainer(azureContainer);
-            var AzureBlob = container.GetBlockBlobReference(fileName);
+            var azureBlob = container.GetBlockBlobReference(fileName);
             switch (azureContainer)
             {
                 case AzureContainer.CustomerLogos:
                     stream.Seek(0, SeekOrigin.Begin);
-                    await AzureBlob.UploadFromStreamAsync(stream);
+                    await azureBlob.UploadFromStreamAsync(stream);
                     break;
                 case AzureContainer.UserImages:
                     stream.Seek(0, SeekOrigin.Begin);
-                    await AzureBlob.UploadFromStreamAsync(stream);
+                    await azureBlob.UploadFromStreamAsync(stream);
                     break;
                 case AzureContainer.DocumentUploads:
                 case AzureContainer.Temp:
@@ -177,7 +177,7 @@ namespace Dalrotro.CloudServices
                 case AzureContainer.UserProfile:
                 case AzureContainer.Invoices:
                 case AzureContainer.Sync:
-                    await AzureBlob.UploadFromStreamAsync(stream);
+                    await azureBlob.UploadFromStreamAsync(stream);
                     break;
             }
             // The thumbnail upload here is synchronous even inside the async method.
@@ -195,14 +195,14 @@ namespace Dalrotro.CloudServices
             string resizedBlobName = Path.GetFileNameWithoutExtension(fileName) + "_44x44" + Path.GetExtension(fileName);
             var resizedAzureblob = container.GetBlockBlobReference(resizedBlobName);
             stream.Seek(0, SeekOrigin.Begin);
-            using (Stream resizedImageStream = GetResigedImageStream(stream, ImageDimension._44X44))
+            using (Stream resizedImageStream = GetResizedImageStream(stream, ImageDimension._44X44))
             {
                 resizedImageStream.Seek(0, SeekOrigin.Begin);
                 resizedAzureblob.UploadFromStream(resizedImageStream);
             }
         }
 
-        private Stream GetResigedImageStream(Stream inputStream, ImageDimension dimension)
+        private Stream GetResizedImageStream(Stream inputStream, ImageDimension dimension)
         {
             Stream destinationStream = new MemoryStream();
             // Throws ArgumentException when the stream does not hold a readable image.
@@ -211,9 +211,9 @@ namespace Dalrotro.CloudServices
                 // The original encoding is kept so the thumbnail matches the uploaded file's
                 // extension.
                 System.Drawing.Imaging.ImageFormat format = image.RawFormat;
-                using (Bitmap ImageOnRes = dimension == ImageDimension._60X60 ? ResizeWithCropping(image, 60, 60) : ResizeWithCropping(image, 44, 44))
+                using (Bitmap resizedImage = dimension == ImageDimension._60X60 ? ResizeWithCropping(image, 60, 60) : ResizeWithCropping(image, 44, 44))
                 {
-                    ImageOnRes.Save(destinationStream, format);
+                    resizedImage.Save(destinationStream, format);
                 }
             }
             destinationStream.Seek(0, SeekOrigin.Begin);

@@ -77,19 +77,19 @@ namespace Dalrotro.Sync
 
         public static bool IsValidDate(object value)
         {
-            bool isValida = false;
+            bool isValid = false;
             if (value != null)
             {
                 DateTime dtParam;
                 dtParam = DateTime.MinValue;
-                isValida = DateTime.TryParse(value.ToString(), out dtParam);
+                isValid = DateTime.TryParse(value.ToString(), out dtParam);
                 /*========== if the current culture fails, then try EN-IN ============== */
-                if (isValida == false)
+                if (isValid == false)
                 {
-                    isValida = DateTime.TryParse(value.ToString(), new CultureInfo("en-IN"), DateTimeStyles.None, out dtParam);
+                    isValid = DateTime.TryParse(value.ToString(), new CultureInfo("en-IN"), DateTimeStyles.None, out dtParam);
                 }
             }
-            return isValida;
+            return isValid;
         }
 
         public static DateTime GetDate(int year, int month, int day)

@@ -162,7 +162,7 @@ namespace Dalrotro.Sync
             _dbHelper.ExecuteNonQuery("Delete from " + tableName);
         }
 
-        public async Task<List<DocumentQueue>> GetQueuedDocumentsAsyn(ProcessingStatus processingStatus, DateFilter dateFilter)
+        public async Task<List<DocumentQueue>> GetQueuedDocumentsAsync(ProcessingStatus processingStatus, DateFilter dateFilter)
         {
             List<DocumentQueue> queueList = new List<DocumentQueue>();
 

@@ -266,13 +266,13 @@ namespace Dalrotro.Sync
 
                 switch (result)
                 {
-                    case SyncUtils.MSOfficeDucmentOperationType.DocumentUpdatedAndReadyForUpload:
+                    case SyncUtils.MSOfficeDocumentOperationType.DocumentUpdatedAndReadyForUpload:
                         UpdateDocumentOnServer(documentName);
                         break;
-                    case SyncUtils.MSOfficeDucmentOperationType.DocumentRenamed:
+                    case SyncUtils.MSOfficeDocumentOperationType.DocumentRenamed:
                         RenameDocumentOnServer(documentName, oldDocumentName);
                         break;
-                    case SyncUtils.MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed:
+                    case SyncUtils.MSOfficeDocumentOperationType.NoActionRequiredTempDocsRenamed:
                         break;
                     default:
                         break;
@@ -426,7 +426,7 @@ namespace Dalrotro.Sync
                 return;
             }
 
-            if (SyncUtils.IsUpdateCompetibleDocument(extension))
+            if (SyncUtils.IsUpdateCompatibleDocument(extension))
             {
                 var documentModel = GetDocumentModel(fullPath);
 
@@ -466,13 +466,13 @@ namespace Dalrotro.Sync
                     // The blob name is a new GUID plus the original extension, e.g. "3f2a…-9c.docx"
                     // for "Brief.docx", so each upload lands under a distinct name even for the same
                     // document.
-                    string doucumentGuid = Guid.NewGuid().ToString() + Path.GetExtension(documentName);
-                    documentModel.DocumentGuid = doucumentGuid;
+                    string documentGuid = Guid.NewGuid().ToString() + Path.GetExtension(documentName);
+                    documentModel.DocumentGuid = documentGuid;
                     documentModel.IsSyncVerificationMode = isSyncVerificationMode;
 
                     await new WebRequestHelper().UploadDocumentForFileSyncFinalAsync(documentModel);
 
-                    _cloudHelper.UploadBlob(CloudHelper.AzureContainer.Sync, documentName, doucumentGuid);
+                    _cloudHelper.UploadBlob(CloudHelper.AzureContainer.Sync, documentName, documentGuid);
                 }
                 finally
                 {

@@ -95,14 +95,14 @@ namespace Dalrotro.Sync
         }
 
         /// <summary>
-        /// Reading through GetQueuedDocumentsAsyn sets every listed pending row to status 2 (Read).
+        /// Reading through GetQueuedDocumentsAsync sets every listed pending row to status 2 (Read).
         /// </summary>
         private async void btnReadQueue_Click(object sender, EventArgs e)
         {
             lblMessage.Text = "Reading...";
             try
             {
-                ShowQueue(await _queueManagement.GetQueuedDocumentsAsyn((ProcessingStatus)cboStatus.SelectedItem, (DateFilter)cboDateFilter.SelectedItem));
+                ShowQueue(await _queueManagement.GetQueuedDocumentsAsync((ProcessingStatus)cboStatus.SelectedItem, (DateFilter)cboDateFilter.SelectedItem));
             }
             catch (Exception ex)
             {

@@ -282,7 +282,7 @@ namespace Dalrotro.Sync
             }
         }
 
-        private static async Task<SQLiteConnection> GetConnectionAsyn()
+        private static async Task<SQLiteConnection> GetConnectionAsync()
         {
             try
             {

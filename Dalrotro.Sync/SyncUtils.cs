@@ -48,16 +48,16 @@ namespace Dalrotro.Sync
             return invalidExtensions.Where(d => d == fileExtension).Count() > 0;
         }
 
-        public static MSOfficeDucmentOperationType IsMSOfficeDocumentReadyForUpload(string newFileName, string oldFileName)
+        public static MSOfficeDocumentOperationType IsMSOfficeDocumentReadyForUpload(string newFileName, string oldFileName)
         {
-            MSOfficeDucmentOperationType operationType = MSOfficeDucmentOperationType.DocumentRenamed;
+            MSOfficeDocumentOperationType operationType = MSOfficeDocumentOperationType.DocumentRenamed;
 
             string newExtension = Path.GetExtension(newFileName);
             string oldExtension = Path.GetExtension(oldFileName);
 
             if (!IsTempOrArchiveDocumentExtension(newExtension, oldExtension) && newExtension == oldExtension)
             {
-                operationType = MSOfficeDucmentOperationType.DocumentRenamed;
+                operationType = MSOfficeDocumentOperationType.DocumentRenamed;
             }
             else
             {
@@ -65,16 +65,16 @@ namespace Dalrotro.Sync
                 {
                     if (!IsTempOfficeDocument(newFileName))
                     {
-                        operationType = MSOfficeDucmentOperationType.DocumentUpdatedAndReadyForUpload;
+                        operationType = MSOfficeDocumentOperationType.DocumentUpdatedAndReadyForUpload;
                     }
                     else
                     {
-                        operationType = MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed;
+                        operationType = MSOfficeDocumentOperationType.NoActionRequiredTempDocsRenamed;
                     }
                 }
                 else
                 {
-                    operationType = MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed;
+                    operationType = MSOfficeDocumentOperationType.NoActionRequiredTempDocsRenamed;
                 }
             }
 
@@ -112,11 +112,11 @@ namespace Dalrotro.Sync
         {
             string firmName = !string.IsNullOrEmpty(SessionManager.CustomerName) && SessionManager.CustomerName.Contains(" ") ? SessionManager.CustomerName.Split(' ')[0] : "";
 
-            CreateShortcut(!string.IsNullOrEmpty(firmName) ? string.Format("{0} Docs", firmName) : "LxDrive", SessionManager.DrivePath,ShorcutType.LxDrive);
+            CreateShortcut(!string.IsNullOrEmpty(firmName) ? string.Format("{0} Docs", firmName) : "LxDrive", SessionManager.DrivePath,ShortcutType.LxDrive);
             ChangeFolderIcon(SessionManager.DrivePath, LxDriveDesktopShortcutIcon);
         }
 
-        public static void CreateShortcut(string shortcutName, string targetPath, ShorcutType shorcutType)
+        public static void CreateShortcut(string shortcutName, string targetPath, ShortcutType shortcutType)
         {
             var shortcutFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), shortcutName + ".lnk");
 
@@ -125,8 +125,8 @@ namespace Dalrotro.Sync
 
             shortcut.Description = shortcutName;
 
-            var shorcutIconPath = shorcutType == ShorcutType.LxDrive ? LxDriveDesktopShortcutIcon : LxSyncApplicationIcon;
-            shortcut.IconLocation = shorcutIconPath;
+            var shortcutIconPath = shortcutType == ShortcutType.LxDrive ? LxDriveDesktopShortcutIcon : LxSyncApplicationIcon;
+            shortcut.IconLocation = shortcutIconPath;
             shortcut.TargetPath = targetPath;
 
             shortcut.Save();
@@ -136,10 +136,10 @@ namespace Dalrotro.Sync
         {
             if (!LxDriveShortcutExistsOnDesktop())
             {
-                string _exeName = "Dalrotro.Sync.exe";
-                string exeFilePath = Path.Combine(Environment.CurrentDirectory, _exeName);
+                string exeName = "Dalrotro.Sync.exe";
+                string exeFilePath = Path.Combine(Environment.CurrentDirectory, exeName);
 
-                CreateShortcut("LxSync", exeFilePath, ShorcutType.LxDriveApplication);
+                CreateShortcut("LxSync", exeFilePath, ShortcutType.LxDriveApplication);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Dalrotro.Sync
 
        
 
-        public enum ShorcutType
+        public enum ShortcutType
         {
             LxDrive,
             LxDriveApplication
@@ -262,9 +262,9 @@ namespace Dalrotro.Sync
         #endregion Document Model
 
         private static List<string> _tempOrArchivedExtensions = new[] { ".temp", ".tmp", "" }.ToList();
-        private static List<string> _updateCompetibleDocuments = new[] { ".txt" }.ToList();
+        private static List<string> _updateCompatibleDocuments = new[] { ".txt" }.ToList();
 
-        public enum MSOfficeDucmentOperationType
+        public enum MSOfficeDocumentOperationType
         {
             DocumentRenamed,
             DocumentUpdatedAndReadyForUpload,
@@ -286,9 +286,9 @@ namespace Dalrotro.Sync
             return _tempOrArchivedExtensions.Where(t => t == extension).Count() > 0;
         }
 
-        public static bool IsUpdateCompetibleDocument(string extension)
+        public static bool IsUpdateCompatibleDocument(string extension)
         {
-            return _updateCompetibleDocuments.Where(t => t.Equals(extension, StringComparison.OrdinalIgnoreCase)).Count() > 0;
+            return _updateCompatibleDocuments.Where(t => t.Equals(extension, StringComparison.OrdinalIgnoreCase)).Count() > 0;
         }
 
         public static bool IsTempOrArchiveDocumentExtension(string extension1, string extension2)

@@ -40,10 +40,10 @@ namespace Dalrotro.Tests
         [Fact]
         public void OfficeSaveIsAnUploadAndTempRenamesAreIgnored()
         {
-            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.DocumentUpdatedAndReadyForUpload, SyncUtils.IsMSOfficeDocumentReadyForUpload("Brief.docx", "~WRD0001.tmp"));
-            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~$Brief.docx", "~WRL0002.tmp"));
-            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~WRL0002.tmp", "Brief.docx"));
-            Assert.Equal(SyncUtils.MSOfficeDucmentOperationType.DocumentRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("Reply.docx", "Brief.docx"));
+            Assert.Equal(SyncUtils.MSOfficeDocumentOperationType.DocumentUpdatedAndReadyForUpload, SyncUtils.IsMSOfficeDocumentReadyForUpload("Brief.docx", "~WRD0001.tmp"));
+            Assert.Equal(SyncUtils.MSOfficeDocumentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~$Brief.docx", "~WRL0002.tmp"));
+            Assert.Equal(SyncUtils.MSOfficeDocumentOperationType.NoActionRequiredTempDocsRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("~WRL0002.tmp", "Brief.docx"));
+            Assert.Equal(SyncUtils.MSOfficeDocumentOperationType.DocumentRenamed, SyncUtils.IsMSOfficeDocumentReadyForUpload("Reply.docx", "Brief.docx"));
             Assert.True(SyncUtils.IsTempOrArchiveFileBeingRenamed("Brief.pdf", "Brief.txt"));
             Assert.False(SyncUtils.IsTempOrArchiveFileBeingRenamed("Reply.pdf", "Brief.pdf"));
         }
@@ -107,11 +107,11 @@ namespace Dalrotro.Tests
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.None));
 
             // Reading the pending rows through the async query marks them read.
-            Assert.Equal(2, queue.GetQueuedDocumentsAsyn(ProcessingStatus.Pending, DateFilter.All).Result.Count);
+            Assert.Equal(2, queue.GetQueuedDocumentsAsync(ProcessingStatus.Pending, DateFilter.All).Result.Count);
             Assert.Equal("", names(ProcessingStatus.Pending, DateFilter.All));
             Assert.Equal("old-pending,today-pending,today-read", names(ProcessingStatus.Read, DateFilter.All));
             // Listing every status marks no row of another status read.
-            Assert.Equal(4, queue.GetQueuedDocumentsAsyn(ProcessingStatus.All, DateFilter.All).Result.Count);
+            Assert.Equal(4, queue.GetQueuedDocumentsAsync(ProcessingStatus.All, DateFilter.All).Result.Count);
             Assert.Equal("today-done", names((ProcessingStatus)3, DateFilter.All));
             queue.ClearQueue();
             Assert.Equal("", names(ProcessingStatus.All, DateFilter.All));
