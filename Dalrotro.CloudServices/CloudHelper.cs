@@ -59,8 +59,7 @@ namespace Dalrotro.CloudServices
         {
             // Read on every call, so a changed configuration applies without a restart; Parse
             // throws on a malformed or undecryptable string.
-            var cloudStorageAccount = CloudStorageAccount.Parse(StorageConfiguration.StorageConnectionString);
-            return cloudStorageAccount;
+            return CloudStorageAccount.Parse(StorageConfiguration.StorageConnectionString);
         }
 
         public void UploadBlob(AzureContainer azureContainer, string filePath, string fileName)
@@ -237,8 +236,8 @@ namespace Dalrotro.CloudServices
             float ratio = 0.0F;
             float widthRatio = 0.0F;
             float heightRatio = 0.0F;
-            widthRatio = (float)width / (float)imageWidth;
-            heightRatio = (float)height / (float)imageHeight;
+            widthRatio = (float)width / imageWidth;
+            heightRatio = (float)height / imageHeight;
             // The larger ratio is chosen so neither side ends up smaller than the box.
             if (heightRatio < widthRatio)
             {
@@ -283,7 +282,6 @@ namespace Dalrotro.CloudServices
         public string GetFilePath(AzureContainer azureContainer, string fileName)
         {
             if (string.IsNullOrEmpty(fileName)) return "";
-            var client = GetCloudStorageAccount().CreateCloudBlobClient();
             var container = GetCloudBlobContainer(azureContainer);
             var file = container.GetBlockBlobReference(fileName);
             return file.Uri.ToString();
@@ -305,8 +303,7 @@ namespace Dalrotro.CloudServices
             var containerName = GetContainerName(azureContainer);
             // Fetches the blob's properties from the service, so a missing blob throws a
             // StorageException rather than returning null.
-            var blob = bc.GetContainerReference(containerName).GetBlobReferenceFromServer(fileName);
-            return blob;
+            return bc.GetContainerReference(containerName).GetBlobReferenceFromServer(fileName);
         }
 
         public byte[] GetByteArray(AzureContainer azureContainer, string fileName)
@@ -323,26 +320,20 @@ namespace Dalrotro.CloudServices
 
         public byte[] GetByteArray(ICloudBlob blob)
         {
-            // This buffer is replaced by the downloaded bytes; the returned array is always the
-            // full blob content.
-            var bytes = new byte[blob.StreamWriteSizeInBytes];
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 blob.DownloadToStream(memoryStream);
-                bytes = memoryStream.ToArray();
+                return memoryStream.ToArray();
             }
-            return bytes;
         }
 
         public async Task<byte[]> GetByteArrayAsync(ICloudBlob blob)
         {
-            var bytes = new byte[blob.StreamWriteSizeInBytes];
             using (var memoryStream = new MemoryStream())
             {
                 await blob.DownloadToStreamAsync(memoryStream);
-                bytes = memoryStream.ToArray();
+                return memoryStream.ToArray();
             }
-            return bytes;
         }
 
         /// <summary>

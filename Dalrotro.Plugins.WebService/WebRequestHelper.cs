@@ -420,23 +420,21 @@ namespace Dalrotro.Plugins.WebService
             return await DoWebRequestAsync<List<RemoteFolderModel>>(url);
         }
 
+        private static string EscapeSegment(string value)
+        {
+            return value == null ? null : Uri.EscapeDataString(value);
+        }
+
         /// <summary>
         /// Converts to type.
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="stream">The stream.</param>
         /// <returns></returns>
-        private static string EscapeSegment(string value)
-        {
-            return value == null ? null : Uri.EscapeDataString(value);
-        }
-
         private T ConvertToType<T>(System.IO.Stream stream)
         {
-            Type dt = typeof(T);
-            System.Runtime.Serialization.Json.DataContractJsonSerializer ds = new System.Runtime.Serialization.Json.DataContractJsonSerializer(dt);
-            object obj = ds.ReadObject(stream);
-            return ((T)(obj));
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
+            return (T)serializer.ReadObject(stream);
         }
 
         /// <summary>

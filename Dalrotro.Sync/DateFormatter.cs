@@ -81,7 +81,6 @@ namespace Dalrotro.Sync
             if (value != null)
             {
                 DateTime dtParam;
-                dtParam = DateTime.MinValue;
                 isValid = DateTime.TryParse(value.ToString(), out dtParam);
                 /*========== if the current culture fails, then try EN-IN ============== */
                 if (isValid == false)

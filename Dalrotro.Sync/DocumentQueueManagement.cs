@@ -79,7 +79,7 @@ namespace Dalrotro.Sync
         public async Task<List<DocumentQueue>> GetQueueItemsAsync(string query)
         {
             List<DocumentQueue> documents = new List<DocumentQueue>();
-            DocumentQueue document = new DocumentQueue();
+            DocumentQueue document;
 
             string connectionString = SQLiteHelper.GetConnectionString();
             using (var connection = new SQLiteConnection(connectionString))
@@ -164,8 +164,6 @@ namespace Dalrotro.Sync
 
         public async Task<List<DocumentQueue>> GetQueuedDocumentsAsync(ProcessingStatus processingStatus, DateFilter dateFilter)
         {
-            List<DocumentQueue> queueList = new List<DocumentQueue>();
-
             string query = "Select Id, ItemType, Name, FullPath, QueuedDate, ActionTypeId, ProcessingStatusId from document_queue ";
 
             // UploadedOnAnyDate has no dates, so it filters as All.

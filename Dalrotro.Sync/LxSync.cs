@@ -433,9 +433,9 @@ namespace Dalrotro.Sync
                 String documentGuid = Guid.NewGuid().ToString() + Path.GetExtension(fullPath);
                 documentModel.DocumentGuid = documentGuid;
 
-                // The update metadata call is not awaited and its result is unused; the blob
-                // upload follows straight after, under the same GUID name.
-                var webRequest = new WebRequestHelper().UploadDocumentForFileSync(documentModel);
+                // The update metadata call's result is unused; the blob upload follows straight
+                // after, under the same GUID name.
+                new WebRequestHelper().UploadDocumentForFileSync(documentModel);
 
                 _cloudHelper.UploadBlob(CloudHelper.AzureContainer.Sync, fullPath, documentGuid);
 
@@ -642,11 +642,9 @@ namespace Dalrotro.Sync
                 return;
             }
 
-            String matterCode = "";
-
             // Cell 1 is the MatterCode column; GetSelectedMatters reads the same index, so both
             // must move together if the column order changes.
-            matterCode = dgMatters.Rows[e.RowIndex].Cells[1].Value.ToString();
+            String matterCode = dgMatters.Rows[e.RowIndex].Cells[1].Value.ToString();
 
             //Browse
             if (e.ColumnIndex == 5)

@@ -194,7 +194,6 @@ namespace Dalrotro.Sync
         /// </summary>
         public async Task ExecuteNonQueryAsync(SQLiteConnection connection, string commandText, List<SQLiteParameter> parameters)
         {
-            var connectionString = GetConnectionString();
             using (var command = new SQLiteCommand(commandText, connection))
             {
                 try

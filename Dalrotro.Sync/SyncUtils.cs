@@ -488,7 +488,7 @@ namespace Dalrotro.Sync
         public static bool MatterDirectoryExists(string matterCode)
         {
 
-            return Directory.GetDirectories(SessionManager.DrivePath).Where(md => GetMatterCode(md).Equals(matterCode, StringComparison.InvariantCultureIgnoreCase)).Count() > 0 ? true : false;
+            return Directory.GetDirectories(SessionManager.DrivePath).Where(md => GetMatterCode(md).Equals(matterCode, StringComparison.InvariantCultureIgnoreCase)).Count() > 0;
 
         }
 
@@ -514,20 +514,12 @@ namespace Dalrotro.Sync
 
         internal static List<MatterModel> GetMatters(string drivePath, string searchValue)
         {
-            List<MatterModel> paginatedMatters = new List<MatterModel>();
-
-            var matters = GetMatters(drivePath).Where(m => (!string.IsNullOrEmpty(searchValue) && m.SearchField.ToLower().Contains(searchValue.ToLower())) || searchValue == string.Empty).ToList();
-
-            return matters;
+            return GetMatters(drivePath).Where(m => (!string.IsNullOrEmpty(searchValue) && m.SearchField.ToLower().Contains(searchValue.ToLower())) || searchValue == string.Empty).ToList();
         }
 
         internal static List<MatterModel> GetMatters(string drivePath)
         {
-            List<MatterModel> matters = new List<MatterModel>();
-
-            var matterDirectories = Directory.GetDirectories(drivePath).Select(d => GetMatter(d)).ToList();
-            
-            return matterDirectories;
+            return Directory.GetDirectories(drivePath).Select(d => GetMatter(d)).ToList();
         }
 
         internal static void SaveDocument(string matterCode, string documentName, byte[] byteArray)
@@ -596,8 +588,6 @@ namespace Dalrotro.Sync
         /// </summary>
         internal static void SetPreferences(string username, string password)
         {
-            var xmlDocument = new System.Xml.XmlDocument();
-
             string protectedPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
             string xml = SerializeToXml<UserPreferenceModel>(new UserPreferenceModel() { Username = username, Password = protectedPassword });
 
@@ -752,8 +742,8 @@ namespace Dalrotro.Sync
                 FileName = Path.GetFileName(fullPath),
                 DocumentName = Path.GetFileName(fullPath),
                 MatterCode = SyncUtils.GetMatterCode(fullPath),
-                UserId = (long)SessionManager.UserId,
-                CustomerId = (long)SessionManager.CustomerId,
+                UserId = SessionManager.UserId,
+                CustomerId = SessionManager.CustomerId,
                 ParentFolderName = SyncUtils.GetParentDirectoryName(fullPath),
                 FolderName = SyncUtils.GetDirectoryName(fullPath),
                 FileSize = SyncUtils.GetDocumentSize(fullPath).ToString(),
