@@ -190,7 +190,7 @@ namespace Dalrotro.CloudServices
         /// </summary>
         public void UploadResizedProfilePic(Stream stream, string fileName)
         {
-            var container = GetCloudBlobContainer("userimages");
+            var container = GetCloudBlobContainer(AzureContainer.UserImages);
             string resizedBlobName = Path.GetFileNameWithoutExtension(fileName) + "_44x44" + Path.GetExtension(fileName);
             var resizedAzureblob = container.GetBlockBlobReference(resizedBlobName);
             stream.Seek(0, SeekOrigin.Begin);

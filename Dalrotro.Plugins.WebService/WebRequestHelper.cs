@@ -22,7 +22,7 @@ namespace Dalrotro.Plugins.WebService
         public RemoteUserModel IsValidUser(string username, string password, string MACAddress)
         {
             // The credentials go in the request body, so that no URL log records the password.
-            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            var url = AppConfig.ServiceUrl + UrlUtils.USER_VALIDATION_WEB_METHOD;
             return DoWebRequest<RemoteUserModel>(url, new RemoteUserModel { UserName = username, Password = password, MACId = MACAddress });
         }
 
@@ -34,7 +34,7 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public List<RemoteClientModel> SearchClients(long customerId, long userId)
         {
-            string url = string.Format(AppConfig.ServiceUrl + "SearchClient/{0}/{1}", customerId, userId);
+            string url = string.Format(AppConfig.ServiceUrl + UrlUtils.SEARCH_CLIENTS + "/{0}/{1}", customerId, userId);
             return DoWebRequest<List<RemoteClientModel>>(url);
         }
 
@@ -44,13 +44,13 @@ namespace Dalrotro.Plugins.WebService
         /// <param name="model">The model.</param>
         public bool SaveDrivePath(RemoteUserModel model)
         {
-            var url = AppConfig.ServiceUrl + "UpdateDrivePath";
+            var url = AppConfig.ServiceUrl + UrlUtils.UPDATE_DRIVE_PATH;
             return DoWebRequest<bool>(url, model);
         }
 
         public void IsValid(string username, string password)
         {
-            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            var url = AppConfig.ServiceUrl + UrlUtils.USER_VALIDATION_WEB_METHOD;
             DoWebRequest<RemoteUserModel>(url, new RemoteUserModel { UserName = username, Password = password });
         }
 
@@ -61,19 +61,19 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public bool UploadDocument(RemoteDocumentModel doc)
         {
-            var url = AppConfig.ServiceUrl + "UploadFile";
+            var url = AppConfig.ServiceUrl + UrlUtils.DOCUMENT_UPLOAD_WEB_METHOD;
             return DoWebRequest<bool>(url, doc);
         }
 
         public async Task<RemoteUserModel> IsValidUserSyncAsync(RemoteUserModel model)
         {
-            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            var url = AppConfig.ServiceUrl + UrlUtils.USER_VALIDATION_WEB_METHOD;
             return await DoWebRequestAsync<RemoteUserModel>(url, model);
         }
 
         public RemoteUserModel IsValidUserSync(RemoteUserModel model)
         {
-            var url = AppConfig.ServiceUrl + "IsValidUserForSync";
+            var url = AppConfig.ServiceUrl + UrlUtils.USER_VALIDATION_WEB_METHOD;
             return DoWebRequest<RemoteUserModel>(url, model);
         }
 
@@ -84,13 +84,13 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public bool UploadDocumentForFileSync(RemoteDocumentModel doc)
         {
-            var url = AppConfig.ServiceUrl + "UploadDocument";
+            var url = AppConfig.ServiceUrl + UrlUtils.DOCUMENT_UPLOAD_FILE_SYNC;
             return DoWebRequest<bool>(url, doc);
         }
 
         public async Task<bool> UploadDocumentForFileSyncAsync(RemoteDocumentModel doc)
         {
-            var url = AppConfig.ServiceUrl + "UploadDocument";
+            var url = AppConfig.ServiceUrl + UrlUtils.DOCUMENT_UPLOAD_FILE_SYNC;
             return await DoWebRequestAsync<bool>(url, doc);
         }
 
@@ -131,7 +131,7 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public bool DeleteDocument(RemoteDocumentModel doc)
         {
-            var url = AppConfig.ServiceUrl + "DeleteDocument";
+            var url = AppConfig.ServiceUrl + UrlUtils.DELETE_DOCUMENT;
             return DoWebRequest<bool>(url, doc);
         }
 
@@ -215,7 +215,7 @@ namespace Dalrotro.Plugins.WebService
         /// <returns></returns>
         public List<RemoteMatterModel> GetClientRelatedMatters(int clientId, int customerId)
         {
-            string url = string.Format(AppConfig.ServiceUrl + "SearchMatter/{0}/{1}", customerId, clientId);
+            string url = string.Format(AppConfig.ServiceUrl + UrlUtils.GET_CLIENT_WISE_MATTERS + "/{0}/{1}", customerId, clientId);
             return DoWebRequest<List<RemoteMatterModel>>(url);
         }
 
@@ -228,7 +228,7 @@ namespace Dalrotro.Plugins.WebService
         /// <param name="searchText">The search text.</param>
         public List<RemoteMatterModel> SearchMatters(long customerId, long userId, string searchText)
         {
-            string url = string.Format(AppConfig.ServiceUrl + "SearchMatters/{0}/{1}/{2}", customerId, userId, EscapeSegment(searchText));
+            string url = string.Format(AppConfig.ServiceUrl + UrlUtils.MATTER_SEARCH_WEB_METHOD + "/{0}/{1}/{2}", customerId, userId, EscapeSegment(searchText));
             return DoWebRequest<List<RemoteMatterModel>>(url);
         }
 

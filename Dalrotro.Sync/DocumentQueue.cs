@@ -27,19 +27,19 @@ namespace Dalrotro.Sync
                 // Any unknown code maps to an empty string.
                 switch (ActionTypeId)
                 {
-                    case 1:
+                    case (int)DocumentQueueManagement.ActionType.Create:
                         action = "Create";
                         break;
-                    case 2:
+                    case (int)DocumentQueueManagement.ActionType.Delete:
                         action = "Delete";
                         break;
-                    case 3:
+                    case (int)DocumentQueueManagement.ActionType.Download:
                         action = "Download";
                         break;
-                    case 4:
+                    case (int)DocumentQueueManagement.ActionType.Update:
                         action = "Update";
                         break;
-                    case 5:
+                    case (int)DocumentQueueManagement.ActionType.Rename:
                         action = "Rename";
                         break;
                 }

@@ -113,7 +113,7 @@ namespace Dalrotro.Sync
             // ("database is locked").
             foreach (var item in documents.Where(d => d.ProcessingStatus == ProcessingStatus.Pending))
             {
-                await ChangeProcessingStatusAsync(item.Id, 2);
+                await ChangeProcessingStatusAsync(item.Id, (int)ProcessingStatus.Read);
             }
             return documents;
         }
@@ -177,12 +177,12 @@ namespace Dalrotro.Sync
             // WHERE comes first when a status is given, and AND joins the date range to it. With
             // no status, the date clause must open its own WHERE. Reordering these blocks produces
             // invalid SQL.
-            if (processingStatus > 0)
+            if (processingStatus > ProcessingStatus.All)
             {
                 query += " where ProcessingStatusId=" + (int)processingStatus;
             }
 
-            if (processingStatus > 0 && dateFilter != DateFilter.All)
+            if (processingStatus > ProcessingStatus.All && dateFilter != DateFilter.All)
             {
                 // Compares only the date part, so both ends of the range are inclusive whole days;
                 // for example, 2024-01-01 to 2024-01-31 includes rows queued at any time on the
@@ -190,7 +190,7 @@ namespace Dalrotro.Sync
                 query += " And strftime('%Y-%m-%d', QueuedDate) Between '" + dateModel.FromDate.Value.Date.ToString("yyyy-MM-dd") + "' AND '" + dateModel.ToDate.Value.Date.ToString("yyyy-MM-dd") + "'";
             }
 
-            if (processingStatus == 0 && dateFilter != DateFilter.All)
+            if (processingStatus == ProcessingStatus.All && dateFilter != DateFilter.All)
             {
 
                 query += (dateFilter == DateFilter.All) ? query : " Where strftime('%Y-%m-%d', QueuedDate) Between '" + dateModel.FromDate.Value.Date.ToString("yyyy-MM-dd") + "' AND '" + dateModel.ToDate.Value.Date.ToString("yyyy-MM-dd") + "'";
@@ -221,17 +221,17 @@ namespace Dalrotro.Sync
             DateModel dateModel = (dateFilter == DateFilter.All) ? new DateModel() : DateFormatter.GetFromAndToDate(dateFilter);
 
 
-            if (processingStatus > 0)
+            if (processingStatus > ProcessingStatus.All)
             {
                 query += " where ProcessingStatusId=" + (int)processingStatus;
             }
 
-            if (processingStatus > 0 && dateFilter != DateFilter.All)
+            if (processingStatus > ProcessingStatus.All && dateFilter != DateFilter.All)
             {
                 query += " And strftime('%Y-%m-%d', QueuedDate) Between '" + dateModel.FromDate.Value.Date.ToString("yyyy-MM-dd") + "' AND '" + dateModel.ToDate.Value.Date.ToString("yyyy-MM-dd") + "'";
             }
 
-            if (processingStatus == 0 && dateFilter != DateFilter.All)
+            if (processingStatus == ProcessingStatus.All && dateFilter != DateFilter.All)
             {
 
                 query += (dateFilter == DateFilter.All) ? query : " Where strftime('%Y-%m-%d', QueuedDate) Between '" + dateModel.FromDate.Value.Date.ToString("yyyy-MM-dd") + "' AND '" + dateModel.ToDate.Value.Date.ToString("yyyy-MM-dd") + "'";

@@ -696,7 +696,7 @@ namespace Dalrotro.Sync
 
         private void txtSearchValue_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 SearchMatter();
             }
