@@ -11,7 +11,7 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// Blob storage through CloudHelper against Azurite (jobs 19 and 20).
+    /// Blob storage through CloudHelper against Azurite.
     /// </summary>
     public class CloudHelperTests : IDisposable
     {

@@ -14,8 +14,7 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// Bringing documents down and sending missed ones up through the program's dialogs (jobs
-    /// 10, 11, 13 and 14).
+    /// Bringing documents down and sending missed ones up through the program's dialogs.
     /// </summary>
     public class DownloadTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// The program's start, sign-in and main window (jobs 1 to 5).
+    /// The program's start, sign-in and main window.
     /// </summary>
     public class ProgramTests
     {

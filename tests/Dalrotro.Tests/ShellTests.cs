@@ -13,7 +13,7 @@ namespace Dalrotro.Tests
 {
     /// <summary>
     /// The main window's hub, log, un-mount, preferences, shortcuts, About and Exit, and the
-    /// diagnostic window (jobs 8, 9, 12, 15 to 18).
+    /// diagnostic window.
     /// </summary>
     public class ShellTests
     {

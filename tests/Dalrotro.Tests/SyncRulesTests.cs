@@ -11,7 +11,7 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// The rules the program's jobs rest on: matter folder names, the Office save classification,
+    /// The rules the program rests on: matter folder names, the Office save classification,
     /// date ranges and the queue's filters.
     /// </summary>
     public class SyncRulesTests

@@ -12,8 +12,8 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// The main window's watcher sends what happens in a matter folder to the stand-in service
-    /// (jobs 6 and 7): real files and folders are written and the service's state is read back.
+    /// The main window's watcher sends what happens in a matter folder to the stand-in service:
+    /// real files and folders are written and the service's state is read back.
     /// </summary>
     public class WatcherTests
     {

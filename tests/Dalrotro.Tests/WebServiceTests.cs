@@ -7,7 +7,7 @@ using Xunit;
 namespace Dalrotro.Tests
 {
     /// <summary>
-    /// The web service client against the stand-in of stubs/LxServiceStandIn (job 21).
+    /// The web service client against the stand-in of stubs/LxServiceStandIn.
     /// </summary>
     public class WebServiceTests
     {
